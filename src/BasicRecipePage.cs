@@ -56,3 +56,13 @@ internal sealed class ListItemEventArgs : EventArgs
 	}
 }
 #endregion
+
+/// <summary>
+/// Raised by SortableListView for an item (double-click, Enter).
+/// </summary>
+internal delegate void ItemEventHandler( object sender, ListItemEventArgs e );
+
+/// <summary>
+/// Raised by SortableListView for an item with a text (F2, Delete).
+/// </summary>
+internal delegate void ColumnEventHandler( object sender, ListItemTextEventArgs e );

@@ -47,4 +47,24 @@ public sealed class ListViewColumnSorter : IComparer
 		}
 	}
 
+	internal int GetSortColumn()
+	{
+		return col;
+	}
+
+	internal void SetSortColumn( int value )
+	{
+		col = value;
+	}
+
+	internal SortOrder GetOrder()
+	{
+		return sortOrder;
+	}
+
+	internal void SetOrder( SortOrder value )
+	{
+		sortOrder = value;
+	}
+
 }

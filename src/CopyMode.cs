@@ -1,0 +1,10 @@
+/// <summary>
+/// What a note copies to the clipboard.
+/// </summary>
+internal enum CopyMode
+{
+	All,
+	Body,
+	Heading,
+	Link
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// How the printed text is aligned.
+/// </summary>
+internal enum PrintFlag
+{
+	Default,
+	Center,
+	Full
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The way a banner moves.
+/// </summary>
+internal enum SlideDirection
+{
+	Up
+}
