@@ -103,12 +103,12 @@ public sealed class DateFormatForm : DialogBaseForm
 
             this.labelPreview.Text = str;
 
-            this.CancelButton.Enabled = true;
+            this.OkButton.Enabled = true;
         }
         catch
         {
             AppHelpers.ShowWarning(this, StringTable.GetString(-1404630388));
-            this.CancelButton.Enabled = false;
+            this.OkButton.Enabled = false;
         }
     }
 

@@ -2668,7 +2668,7 @@ internal sealed class DesktopNoteForm : BaseForm
 		try
 		{
 			this.Cursor = Cursors.WaitCursor;
-			df();
+			ShowHelp();
 		}
 		catch( System.Exception exp )
 		{

@@ -105,6 +105,15 @@ public sealed class MessageForm : BaseForm {
 		OpenLink();
 	}
 
+	private void OpenLink() {
+		try {
+			System.Diagnostics.Process.Start(StringTable.amo(-1404623020));
+		}
+		catch(Exception ex) {
+			AppHelpers.ShowError(this, ex);
+		}
+	}
+
 	protected override void Dispose(bool disposing) {
 
 		if(disposing) {
