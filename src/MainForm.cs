@@ -15,7 +15,7 @@ public sealed class MainForm
 	private System.Windows.Forms.ToolStripMenuItem UxMenuNew;
 	private System.Windows.Forms.ToolStripMenuItem UxMenuEnd;
 	private System.Windows.Forms.ToolStripMenuItem UxMenuLevel;
-	private GameBoard UxFoo;
+	private DoubleBufferedPanel UxFoo;
 	private System.Windows.Forms.ToolStripSeparator UxHline;
 
 	private System.Windows.Forms.ToolStripMenuItem UxMenuLvEasy;
@@ -104,7 +104,7 @@ public sealed class MainForm
 		this.UxMenuLvSuper = new System.Windows.Forms.ToolStripMenuItem ();
 		this.UxMenuVolume = new System.Windows.Forms.ToolStripMenuItem ();
 		this.UxMenuVolSet = new System.Windows.Forms.ToolStripMenuItem ();
-		this.UxFoo = new GameBoard ();
+		this.UxFoo = new DoubleBufferedPanel ();
 		this.UxMenuMain.SuspendLayout ();
 		this.SuspendLayout ();
 		// 

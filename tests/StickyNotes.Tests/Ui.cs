@@ -23,22 +23,30 @@ static class Ui
 		WindowsFormsSynchronizationContext context = new WindowsFormsSynchronizationContext();
 		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 		timer.Interval = 100;
+		bool pending = false;
 		timer.Tick += delegate
 		{
 			if (failure != null || DateTime.Now > deadline)
 			{
 				CloseAll();
 			}
-			else if (next < steps.Length)
+			else if (next < steps.Length && !pending)
 			{
 				// Posted rather than run in the tick: a step that opens a modal window would keep
 				// the timer busy, and no later step could answer it.
-				Action step = steps[next++];
+				pending = true;
+				int current = next;
 				context.Post(delegate
 				{
+					pending = false;
+					next = current + 1;
 					try
 					{
-						step();
+						steps[current]();
+					}
+					catch (NotYet)
+					{
+						next = current;
 					}
 					catch (Exception ex)
 					{
@@ -69,6 +77,21 @@ static class Ui
 		{
 			throw new TimeoutException("Steps left: " + (steps.Length - next));
 		}
+	}
+
+	/// <summary>
+	/// Inside a step: retries that step on the next tick until the condition holds.
+	/// </summary>
+	internal static void Wait(bool condition)
+	{
+		if (!condition)
+		{
+			throw new NotYet();
+		}
+	}
+
+	sealed class NotYet : Exception
+	{
 	}
 
 	/// <summary>
