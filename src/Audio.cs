@@ -88,5 +88,27 @@ internal sealed class Audio
 			UcFile		= string.Empty;
 			UzuPlayer	= null;
 		}
+
+		//=============================================================================================
+		// サウンドファイルを別スレッドで再生する（失敗しても無視する）
+		//=============================================================================================
+		internal static void Play( string path )
+		{
+			System.Threading.Thread thread = new System.Threading.Thread( delegate()
+			{
+				try
+				{
+					using( SoundPlayer player = new SoundPlayer( path ) )
+					{
+						player.PlaySync();
+					}
+				}
+				catch( Exception )
+				{
+				}
+			} );
+			thread.IsBackground = true;
+			thread.Start();
+		}
 	}
 }

@@ -110,7 +110,7 @@ public sealed partial class NoteTrayForm : BaseForm
 		MainForm mau = (MainForm)sender;
 		this.adminLevel = mau.GetLevel();
 		DataRow mdr = this.adminTable.Rows[0];
-		mdr["adminpassword"] = this.adminLevel;
+		mdr[StringTable.Get(-1404626486)] = this.adminLevel;
 	}
 
 	/// <summary>
@@ -464,7 +464,7 @@ public sealed partial class NoteTrayForm : BaseForm
 		// A missing row or a non-numeric value leaves the level at 0.
 		try
 		{
-			adminLevel = Convert.ToInt32(adminTable.Rows[0]["adminpassword"]);
+			adminLevel = Convert.ToInt32(adminTable.Rows[0][StringTable.Get(-1404626486)]);
 		}
 		catch
 		{
@@ -482,11 +482,11 @@ public sealed partial class NoteTrayForm : BaseForm
 		string mdataFileName = this.GetDataFilePath();
 		DataView mdv = notesTable.DefaultView;
 		mdv.RowFilter = string.Empty;
-		mdv.Sort = "sequence";
+		mdv.Sort = StringTable.Get(-1404626787);
 		for (int i = 0; i < mdv.Count; i++)
 		{
 			DataRowView mdrv = mdv[i];
-			mdrv["sequence"] = i;
+			mdrv[StringTable.Get(-1404626787)] = i;
 		}
 		// Saves copies, because one DataTable cannot belong to two DataSets and the live tables
 		// stay attached to dataSet.
@@ -527,35 +527,35 @@ public sealed partial class NoteTrayForm : BaseForm
 		notes = new ArrayList();
 		DataTable mt = notesTable.Copy();
 		DataView mt2 = mt.DefaultView;
-		mt2.Sort = "sequence";
+		mt2.Sort = StringTable.Get(-1404626787);
 		for (int j = 0; j < mt2.Count; j++)
 		{
 			DataRowView mdrv = mt2[j];
 			DataRow mdr = mdrv.Row;
 			try
 			{
-				string mtext = mdr["text"].ToString();
-				decimal msequence = Convert.ToDecimal(mdr["sequence"]);
-				int mx = Convert.ToInt32(mdr["x"]);
-				int my = Convert.ToInt32(mdr["y"]);
-				int mw = Convert.ToInt32(mdr["width"]);
-				int mh = Convert.ToInt32(mdr["height"]);
-				ColorTheme mstate = (ColorTheme)Convert.ToInt32(mdr["state"]);
-				Color mforecolor = ColorTranslator.FromOle(Convert.ToInt32(mdr["forecolor"]));
-				string mfontname = mdr["fontname"].ToString();
-				float mfontsize = Convert.ToSingle(mdr["fontsize"]);
-				bool mfontbold = Convert.ToBoolean(mdr["fontbold"]);
-				bool mfontitalic = Convert.ToBoolean(mdr["fontitalic"]);
-				bool mfontunderline = Convert.ToBoolean(mdr["fontunderline"]);
-				bool mfontstrikeout = Convert.ToBoolean(mdr["fontstrikeout"]);
-				byte mfontgdicharset = Convert.ToByte(mdr["fontgdicharset"]);
+				string mtext = mdr[StringTable.Get(-1404626793)].ToString();
+				decimal msequence = Convert.ToDecimal(mdr[StringTable.Get(-1404626787)]);
+				int mx = Convert.ToInt32(mdr[StringTable.Get(-1404626766)]);
+				int my = Convert.ToInt32(mdr[StringTable.Get(-1404626759)]);
+				int mw = Convert.ToInt32(mdr[StringTable.Get(-1404626777)]);
+				int mh = Convert.ToInt32(mdr[StringTable.Get(-1404626733)]);
+				ColorTheme mstate = (ColorTheme)Convert.ToInt32(mdr[StringTable.Get(-1404626724)]);
+				Color mforecolor = ColorTranslator.FromOle(Convert.ToInt32(mdr[StringTable.Get(-1404626740)]));
+				string mfontname = mdr[StringTable.Get(-1404626692)].ToString();
+				float mfontsize = Convert.ToSingle(mdr[StringTable.Get(-1404626705)]);
+				bool mfontbold = Convert.ToBoolean(mdr[StringTable.Get(-1404626914)]);
+				bool mfontitalic = Convert.ToBoolean(mdr[StringTable.Get(-1404626935)]);
+				bool mfontunderline = Convert.ToBoolean(mdr[StringTable.Get(-1404626882)]);
+				bool mfontstrikeout = Convert.ToBoolean(mdr[StringTable.Get(-1404626862)]);
+				byte mfontgdicharset = Convert.ToByte(mdr[StringTable.Get(-1404626874)]);
 				Font mfont = AppHelpers.CreateFont(mfontname, mfontsize, mfontbold, mfontitalic, mfontunderline, mfontstrikeout, mfontgdicharset);
-				HorizontalAlignment malignment = (HorizontalAlignment)Convert.ToInt32(mdr["alignment"]);
-				NoteFrame mborderstyle = (NoteFrame)Convert.ToInt32(mdr["borderstyle"]);
-				string mcreationtime = mdr["creationtime"].ToString();
-				string mmodifiedtime = mdr["modifiedtime"].ToString();
-				string mdeadline = mdr["deadline"].ToString();
-				NoteLayer mautosave = (NoteLayer)Convert.ToInt32(mdr["autosave"]);
+				HorizontalAlignment malignment = (HorizontalAlignment)Convert.ToInt32(mdr[StringTable.Get(-1404626821)]);
+				NoteFrame mborderstyle = (NoteFrame)Convert.ToInt32(mdr[StringTable.Get(-1404626543)]);
+				string mcreationtime = mdr[StringTable.Get(-1404626551)].ToString();
+				string mmodifiedtime = mdr[StringTable.Get(-1404626507)].ToString();
+				string mdeadline = mdr[StringTable.Get(-1404626524)].ToString();
+				NoteLayer mautosave = (NoteLayer)Convert.ToInt32(mdr[StringTable.Get(-1404626477)]);
 				DesktopNoteForm mmemo = new DesktopNoteForm(this);
 				mmemo.AddDismissedHandler(new EventHandler(this.note_Dismissed));
 				mmemo.SetTag(mtext);
@@ -574,9 +574,9 @@ public sealed partial class NoteTrayForm : BaseForm
 				mmemo.SetHeadingText(mmodifiedtime);
 				mmemo.SetLinkText(mdeadline);
 				mmemo.SetMode(mautosave);
-				bool mcanAutoSave = this.GetSetting("CanAutoSave", true);
+				bool mcanAutoSave = this.GetSetting(StringTable.Get(-1404625944), true);
 				mmemo.SetAutoFade(mcanAutoSave);
-				bool restatedCanAutoCall = this.GetSetting("RestatedCanAutoCall", true);
+				bool restatedCanAutoCall = this.GetSetting(StringTable.Get(-1404626155), true);
 				mmemo.SetBalloonEnabled(restatedCanAutoCall);
 				mmemo.Show();
 				notes.Add(mmemo);
@@ -593,8 +593,8 @@ public sealed partial class NoteTrayForm : BaseForm
 			mstartMenuFolder += "\\";
 		}
 		mstartMenuFolder += AppStrings.TextKeyA;
-		bool myakinMappou = this.GetSetting("YakinMappou", true);
-		string mfolder = this.GetSetting("BackupPath", mstartMenuFolder);
+		bool myakinMappou = this.GetSetting(StringTable.Get(-1404626109), true);
+		string mfolder = this.GetSetting(StringTable.Get(-1404626061), mstartMenuFolder);
 		if (!mfolder.EndsWith("\\"))
 		{
 			mfolder += "\\";
@@ -645,7 +645,7 @@ public sealed partial class NoteTrayForm : BaseForm
 		fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave = new Hashtable();
 		EditorForm mafUI = new EditorForm();
 		mafUI.SetModified(true);
-		bool mcanAutoSave = this.GetSetting("CanAutoSave", true);
+		bool mcanAutoSave = this.GetSetting(StringTable.Get(-1404625944), true);
 		mafUI.SetAutoPreview(mcanAutoSave);
 		DesktopNoteForm mfontAndColorAndCoordinatesOfMemoAndAlignment = mafUI.GetPreviewWindow();
 		try
@@ -729,7 +729,7 @@ public sealed partial class NoteTrayForm : BaseForm
 		mafUI.SetPath(memo.GetLinkText());
 		mafUI.SetAnchorWindow(memo);
 		mafUI.StartPosition = FormStartPosition.CenterParent;
-		bool mcanAutoSave = this.GetSetting("CanAutoSave", true);
+		bool mcanAutoSave = this.GetSetting(StringTable.Get(-1404625944), true);
 		mafUI.SetAutoPreview(mcanAutoSave);
 		DesktopNoteForm mfontAndColorAndCoordinatesOfMemoAndAlignment = mafUI.GetPreviewWindow();
 		try
@@ -800,8 +800,8 @@ public sealed partial class NoteTrayForm : BaseForm
 	}
 
 	/// <summary>
-	/// Returns one more than the sequence of the row with the newest "previewdate". If that row
-	/// holds sequence 4, the result is 5. An empty table gives 1, and a missing data set gives -1.
+	/// Returns one more than the highest sequence, the newest row's. If that row holds sequence 4,
+	/// the result is 5. An empty table gives 1, and a missing data set gives -1.
 	/// When increment is false and a key is given, the value is also written into the sequence of
 	/// that key's row.
 	/// </summary>
@@ -814,11 +814,11 @@ public sealed partial class NoteTrayForm : BaseForm
 		decimal mnext = 0;
 		DataTable mt = notesTable.Copy();
 		DataView mdv = mt.DefaultView;
-		mdv.Sort = "previewdate DESC";
+		mdv.Sort = StringTable.Get(-1404626787) + " DESC";
 		if (0 < mdv.Count)
 		{
 			DataRowView mdrv = mdv[0];
-			mnext = Convert.ToDecimal(mdrv["sequence"]);
+			mnext = Convert.ToDecimal(mdrv[StringTable.Get(-1404626787)]);
 		}
 		else
 		{
@@ -829,12 +829,12 @@ public sealed partial class NoteTrayForm : BaseForm
 		// = true, so no row is touched before the caller adds one.
 		if (!increment && textOfSelectedMemo != null && 0 < textOfSelectedMemo.Length)
 		{
-			string mfilter = string.Format("text LIKE '{0}'", EscapeLikeValue(textOfSelectedMemo));
+			string mfilter = string.Format(StringTable.Get(-1404626793) + " LIKE '{0}'", EscapeLikeValue(textOfSelectedMemo));
 			DataRow[] mdra = notesTable.Select(mfilter);
 			if (0 < mdra.Length)
 			{
 				DataRow mdr = mdra[0];
-				mdr["sequence"] = mnext;
+				mdr[StringTable.Get(-1404626787)] = mnext;
 			}
 		}
 		return mnext;
@@ -888,7 +888,7 @@ public sealed partial class NoteTrayForm : BaseForm
 	private bool UpdateNoteRow(string text, int x, int y, int width, int height, ColorTheme state, Color forecolor, Font font, HorizontalAlignment alignment, NoteFrame borderstyle, string creationtime, string modifiedtime, string deadline)
 	{
 		string mtext = text;
-		string mfilter = string.Format("text LIKE '{0}'", EscapeLikeValue(mtext));
+		string mfilter = string.Format(StringTable.Get(-1404626793) + " LIKE '{0}'", EscapeLikeValue(mtext));
 		DataRow[] mdra = notesTable.Select(mfilter);
 		if (mdra.Length == 0)
 		{
@@ -901,24 +901,24 @@ public sealed partial class NoteTrayForm : BaseForm
 		}
 
 		DataRow mdr = mdra[0];
-		mdr["x"] = x;
-		mdr["y"] = y;
-		mdr["width"] = width;
-		mdr["height"] = height;
-		mdr["state"] = (int)state;
-		mdr["forecolor"] = ColorTranslator.ToOle(forecolor);
-		mdr["fontname"] = font.Name;
-		mdr["fontsize"] = font.Size;
-		mdr["fontbold"] = font.Bold;
-		mdr["fontitalic"] = font.Italic;
-		mdr["fontunderline"] = font.Underline;
-		mdr["fontstrikeout"] = font.Strikeout;
-		mdr["fontgdicharset"] = font.GdiCharSet;
-		mdr["alignment"] = (int)alignment;
-		mdr["borderstyle"] = (int)borderstyle;
-		mdr["creationtime"] = creationtime;
-		mdr["modifiedtime"] = modifiedtime;
-		mdr["deadline"] = deadline;
+		mdr[StringTable.Get(-1404626766)] = x;
+		mdr[StringTable.Get(-1404626759)] = y;
+		mdr[StringTable.Get(-1404626777)] = width;
+		mdr[StringTable.Get(-1404626733)] = height;
+		mdr[StringTable.Get(-1404626724)] = (int)state;
+		mdr[StringTable.Get(-1404626740)] = ColorTranslator.ToOle(forecolor);
+		mdr[StringTable.Get(-1404626692)] = font.Name;
+		mdr[StringTable.Get(-1404626705)] = font.Size;
+		mdr[StringTable.Get(-1404626914)] = font.Bold;
+		mdr[StringTable.Get(-1404626935)] = font.Italic;
+		mdr[StringTable.Get(-1404626882)] = font.Underline;
+		mdr[StringTable.Get(-1404626862)] = font.Strikeout;
+		mdr[StringTable.Get(-1404626874)] = font.GdiCharSet;
+		mdr[StringTable.Get(-1404626821)] = (int)alignment;
+		mdr[StringTable.Get(-1404626543)] = (int)borderstyle;
+		mdr[StringTable.Get(-1404626551)] = creationtime;
+		mdr[StringTable.Get(-1404626507)] = modifiedtime;
+		mdr[StringTable.Get(-1404626524)] = deadline;
 		return true;
 	}
 
@@ -1034,22 +1034,22 @@ public sealed partial class NoteTrayForm : BaseForm
 			}
 			if (!settingsForm.Visible)
 			{
-				settingsForm.SetFullMode(this.GetSetting("CanAutoSave", true));
-				settingsForm.SetCompressed(this.GetSetting("RestatedCanAutoCall", true));
-				settingsForm.SetClearOnExit(this.GetSetting("YakinMappouOshirase", true));
-				settingsForm.SetFilePath(this.GetSetting("CurrentDateTime", string.Empty));
-				settingsForm.SetClearFolder(this.GetSetting("YakinMappou", true));
-				settingsForm.SetFolderPath(this.GetSetting("BackupPath", string.Empty));
+				settingsForm.SetFullMode(this.GetSetting(StringTable.Get(-1404625944), true));
+				settingsForm.SetCompressed(this.GetSetting(StringTable.Get(-1404626155), true));
+				settingsForm.SetClearOnExit(this.GetSetting(StringTable.Get(-1404626122), true));
+				settingsForm.SetFilePath(this.GetSetting(StringTable.Get(-1404626131), string.Empty));
+				settingsForm.SetClearFolder(this.GetSetting(StringTable.Get(-1404626109), true));
+				settingsForm.SetFolderPath(this.GetSetting(StringTable.Get(-1404626061), string.Empty));
 				if (DialogResult.Cancel == settingsForm.ShowDialog(this))
 				{
 					return;
 				}
-				mdr["CanAutoSave"] = settingsForm.IsFullMode();
-				mdr["RestatedCanAutoCall"] = settingsForm.IsCompressed();
-				mdr["YakinMappouOshirase"] = settingsForm.IsClearOnExit();
-				mdr["CurrentDateTime"] = settingsForm.GetFilePath();
-				mdr["YakinMappou"] = settingsForm.IsClearFolder();
-				mdr["BackupPath"] = settingsForm.GetFolderPath();
+				mdr[StringTable.Get(-1404625944)] = settingsForm.IsFullMode();
+				mdr[StringTable.Get(-1404626155)] = settingsForm.IsCompressed();
+				mdr[StringTable.Get(-1404626122)] = settingsForm.IsClearOnExit();
+				mdr[StringTable.Get(-1404626131)] = settingsForm.GetFilePath();
+				mdr[StringTable.Get(-1404626109)] = settingsForm.IsClearFolder();
+				mdr[StringTable.Get(-1404626061)] = settingsForm.GetFolderPath();
 			}
 			else
 			{
@@ -1200,7 +1200,7 @@ public sealed partial class NoteTrayForm : BaseForm
 				{
 					return;
 				}
-				string mtext = AppHelpers.GetNextIdentifier(notesTable, "text");
+				string mtext = AppHelpers.GetNextIdentifier(notesTable, StringTable.Get(-1404626793));
 				decimal msequence = this.GetNextSequence(mtext, true);
 				DesktopNoteForm mmemo = new DesktopNoteForm(this);
 				mmemo.AddDismissedHandler(new EventHandler(this.note_Dismissed));
@@ -1229,13 +1229,13 @@ public sealed partial class NoteTrayForm : BaseForm
 				// The row must exist before UpdateNoteRow, which throws when it finds no match for
 				// the key.
 				DataRow mdr = notesTable.NewRow();
-				mdr["text"] = mtext;
-				mdr["sequence"] = msequence;
+				mdr[StringTable.Get(-1404626793)] = mtext;
+				mdr[StringTable.Get(-1404626787)] = msequence;
 				notesTable.Rows.Add(mdr);
 				this.UpdateNoteRow(mtext, mmemo.Left, mmemo.Top, mmemo.Width, mmemo.Height, mmemo.GetColorChoice(), mmemo.ForeColor, mmemo.GetTextFont(), mmemo.GetTextAlignment(), mmemo.GetVerticalAlignment(), mmemo.GetBodyText(), mmemo.GetHeadingText(), mmemo.GetLinkText());
-				bool myakinMappou = this.GetSetting("CanAutoSave", true);
+				bool myakinMappou = this.GetSetting(StringTable.Get(-1404625944), true);
 				mmemo.SetAutoFade(myakinMappou);
-				bool restatedCanAutoCall = this.GetSetting("RestatedCanAutoCall", true);
+				bool restatedCanAutoCall = this.GetSetting(StringTable.Get(-1404626155), true);
 				mmemo.SetBalloonEnabled(restatedCanAutoCall);
 				mmemo.Show();
 				notes.Add(mmemo);
@@ -1244,17 +1244,17 @@ public sealed partial class NoteTrayForm : BaseForm
 			{
 				DesktopNoteForm mmemo = memo;
 				DataRow msourceDataRow = sourceDataRow;
-				string mtext = AppHelpers.GetNextIdentifier(notesTable, "text");
+				string mtext = AppHelpers.GetNextIdentifier(notesTable, StringTable.Get(-1404626793));
 				decimal msequence = this.GetNextSequence(mtext, true);
 				mmemo.AddDismissedHandler(new EventHandler(this.note_Dismissed));
 				mmemo.SetTag(mtext);
-				mmemo.SetBodyText(msourceDataRow["creationtime"].ToString());
-				mmemo.SetHeadingText(msourceDataRow["modifiedtime"].ToString());
+				mmemo.SetBodyText(msourceDataRow[StringTable.Get(-1404626551)].ToString());
+				mmemo.SetHeadingText(msourceDataRow[StringTable.Get(-1404626507)].ToString());
 				mmemo.SetLinkText(string.Empty);
-				mmemo.SetColorChoice((ColorTheme)(int)msourceDataRow["state"]);
-				mmemo.ForeColor = ColorTranslator.FromOle(Convert.ToInt32(msourceDataRow["forecolor"]));
-				mmemo.SetTextAlignment((HorizontalAlignment)msourceDataRow["alignment"]);
-				mmemo.SetVerticalAlignment((NoteFrame)msourceDataRow["borderstyle"]);
+				mmemo.SetColorChoice((ColorTheme)(int)msourceDataRow[StringTable.Get(-1404626724)]);
+				mmemo.ForeColor = ColorTranslator.FromOle(Convert.ToInt32(msourceDataRow[StringTable.Get(-1404626740)]));
+				mmemo.SetTextAlignment((HorizontalAlignment)msourceDataRow[StringTable.Get(-1404626821)]);
+				mmemo.SetVerticalAlignment((NoteFrame)msourceDataRow[StringTable.Get(-1404626543)]);
 				string mfontname;
 				float mfontsize;
 				bool mfontbold;
@@ -1265,13 +1265,13 @@ public sealed partial class NoteTrayForm : BaseForm
 				Font mfont;
 				try
 				{
-					mfontname = msourceDataRow["fontname"].ToString();
-					mfontsize = Convert.ToSingle(msourceDataRow["fontsize"]);
-					mfontbold = Convert.ToBoolean(msourceDataRow["fontbold"]);
-					mfontitalic = Convert.ToBoolean(msourceDataRow["fontitalic"]);
-					mfontunderline = Convert.ToBoolean(msourceDataRow["fontunderline"]);
-					mfontstrikeout = Convert.ToBoolean(msourceDataRow["fontstrikeout"]);
-					mfontgdicharset = Convert.ToByte(msourceDataRow["fontgdicharset"]);
+					mfontname = msourceDataRow[StringTable.Get(-1404626692)].ToString();
+					mfontsize = Convert.ToSingle(msourceDataRow[StringTable.Get(-1404626705)]);
+					mfontbold = Convert.ToBoolean(msourceDataRow[StringTable.Get(-1404626914)]);
+					mfontitalic = Convert.ToBoolean(msourceDataRow[StringTable.Get(-1404626935)]);
+					mfontunderline = Convert.ToBoolean(msourceDataRow[StringTable.Get(-1404626882)]);
+					mfontstrikeout = Convert.ToBoolean(msourceDataRow[StringTable.Get(-1404626862)]);
+					mfontgdicharset = Convert.ToByte(msourceDataRow[StringTable.Get(-1404626874)]);
 					mfont = AppHelpers.CreateFont(mfontname, mfontsize, mfontbold, mfontitalic, mfontunderline, mfontstrikeout, mfontgdicharset);
 					mmemo.SetTextFont(mfont);
 				}
@@ -1280,8 +1280,8 @@ public sealed partial class NoteTrayForm : BaseForm
 				}
 				// Width and height are applied before centering, so the centered point accounts
 				// for the final size.
-				int mwidth = Convert.ToInt32(msourceDataRow["width"]);
-				int mheight = Convert.ToInt32(msourceDataRow["height"]);
+				int mwidth = Convert.ToInt32(msourceDataRow[StringTable.Get(-1404626777)]);
+				int mheight = Convert.ToInt32(msourceDataRow[StringTable.Get(-1404626733)]);
 				mmemo.Size = new Size(mwidth, mheight);
 				Point mp = AppHelpers.GetCenteredPoint(mmemo.Width, mmemo.Height);
 				mmemo.SetSavedLeft(mp.X);
@@ -1289,13 +1289,13 @@ public sealed partial class NoteTrayForm : BaseForm
 				mmemo.Left = mp.X;
 				mmemo.Top = mp.Y;
 				DataRow mdr = notesTable.NewRow();
-				mdr["text"] = mtext;
-				mdr["sequence"] = msequence;
+				mdr[StringTable.Get(-1404626793)] = mtext;
+				mdr[StringTable.Get(-1404626787)] = msequence;
 				notesTable.Rows.Add(mdr);
 				this.UpdateNoteRow(mtext, mmemo.Left, mmemo.Top, mmemo.Width, mmemo.Height, mmemo.GetColorChoice(), mmemo.ForeColor, mmemo.GetTextFont(), mmemo.GetTextAlignment(), mmemo.GetVerticalAlignment(), mmemo.GetBodyText(), mmemo.GetHeadingText(), mmemo.GetLinkText());
-				bool myakinMappou = this.GetSetting("CanAutoSave", true);
+				bool myakinMappou = this.GetSetting(StringTable.Get(-1404625944), true);
 				mmemo.SetAutoFade(myakinMappou);
-				bool restatedCanAutoCall = this.GetSetting("RestatedCanAutoCall", true);
+				bool restatedCanAutoCall = this.GetSetting(StringTable.Get(-1404626155), true);
 				mmemo.SetBalloonEnabled(restatedCanAutoCall);
 				mmemo.SetNoAnimation(copyToFormMode);
 				mmemo.SetMenuDisabled(newMemoMode);
@@ -1373,9 +1373,9 @@ public sealed partial class NoteTrayForm : BaseForm
 				mmemo.ForeColor = (Color)mfontAndColorAndCoordinatesOfMemoAndAlignment["forecolor"];
 			}
 			this.UpdateNoteRow(mmemo.GetTag(), mmemo.Left, mmemo.Top, mmemo.Width, mmemo.Height, mmemo.GetColorChoice(), mmemo.ForeColor, mmemo.GetTextFont(), mmemo.GetTextAlignment(), mmemo.GetVerticalAlignment(), mmemo.GetBodyText(), mmemo.GetHeadingText(), mmemo.GetLinkText());
-			bool myakinMappou = this.GetSetting("CanAutoSave", true);
+			bool myakinMappou = this.GetSetting(StringTable.Get(-1404625944), true);
 			mmemo.SetAutoFade(myakinMappou);
-			bool restatedCanAutoCall = this.GetSetting("RestatedCanAutoCall", true);
+			bool restatedCanAutoCall = this.GetSetting(StringTable.Get(-1404626155), true);
 			mmemo.SetBalloonEnabled(restatedCanAutoCall);
 			// A visible note is repainted. A hidden one is shown again.
 			if (mmemo.Visible)
@@ -1411,13 +1411,13 @@ public sealed partial class NoteTrayForm : BaseForm
 	/// </summary>
 	internal void DeleteNote(DesktopNoteForm memo)
 	{
-		bool myakinMappou = this.GetSetting("YakinMappouOshirase", true);
+		bool myakinMappou = this.GetSetting(StringTable.Get(-1404626122), true);
 		if (myakinMappou)
 		{
 			string mtext = memo.GetBodyText();
 			string mexampleText = memo.GetHeadingText();
 			string mexampleFolderText = memo.GetLinkText();
-			string mdirectory = this.GetSetting("CurrentDateTime", string.Empty);
+			string mdirectory = this.GetSetting(StringTable.Get(-1404626131), string.Empty);
 			if (!this.AppendHistory(mdirectory, mtext, mexampleText, mexampleFolderText))
 			{
 				AppHelpers.ShowError(this, "他のプログラムで使用中のため、履歴が保存できませんでした。");
@@ -1425,7 +1425,7 @@ public sealed partial class NoteTrayForm : BaseForm
 			}
 		}
 		string mtextkey = memo.GetTag();
-		string mfilter = string.Format("text LIKE '{0}'", EscapeLikeValue(mtextkey));
+		string mfilter = string.Format(StringTable.Get(-1404626793) + " LIKE '{0}'", EscapeLikeValue(mtextkey));
 		DataRow[] mdra = notesTable.Select(mfilter);
 		// Removes every row with the key, even though UpdateNoteRow expects only one.
 		for (int i = mdra.Length - 1; i >= 0; i--)
@@ -1441,11 +1441,11 @@ public sealed partial class NoteTrayForm : BaseForm
 	internal void SetNoteLabel(DesktopNoteForm memo, string markedText)
 	{
 		string mtextKey = memo.GetTag();
-		string mfilter = string.Format("text LIKE '{0}'", EscapeLikeValue(mtextKey));
+		string mfilter = string.Format(StringTable.Get(-1404626793) + " LIKE '{0}'", EscapeLikeValue(mtextKey));
 		DataRow[] mdra = notesTable.Select(mfilter);
 		foreach (DataRow mdr in mdra)
 		{
-			mdr["deadline"] = markedText;
+			mdr[StringTable.Get(-1404626524)] = markedText;
 		}
 		this.SaveChanges();
 	}
@@ -1453,11 +1453,11 @@ public sealed partial class NoteTrayForm : BaseForm
 	internal void SetNoteLayer(DesktopNoteForm memo, NoteLayer autoSaveSetting)
 	{
 		string mtextKey = memo.GetTag();
-		string mfilter = string.Format("text LIKE '{0}'", EscapeLikeValue(mtextKey));
+		string mfilter = string.Format(StringTable.Get(-1404626793) + " LIKE '{0}'", EscapeLikeValue(mtextKey));
 		DataRow[] mdra = notesTable.Select(mfilter);
 		foreach (DataRow mdr in mdra)
 		{
-			mdr["autosave"] = (int)autoSaveSetting;
+			mdr[StringTable.Get(-1404626477)] = (int)autoSaveSetting;
 		}
 		this.SaveChanges();
 	}
@@ -1524,7 +1524,7 @@ public sealed partial class NoteTrayForm : BaseForm
 	/// </summary>
 	internal void ShowHelpPage(NoteTrayForm.HelpTopic operation)
 	{
-		bool mloggerSaveAndUpdateAndClose = this.GetSetting("LoggerSaveAndUpdateAndClose", true);
+		bool mloggerSaveAndUpdateAndClose = this.GetSetting(StringTable.Get(-1404626073), true);
 		if (!mloggerSaveAndUpdateAndClose)
 		{
 			return;
