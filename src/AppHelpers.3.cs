@@ -384,6 +384,12 @@ internal sealed partial class AppHelpers
                     font = new Font(fontName,fontSize,FontStyle.Strikeout,GraphicsUnit.Point,charSet);
                 }
             }
+            // Bold with underline or strikeout but not italic, and italic with strikeout but not
+            // underline, have no branch above.
+            if ((bold && (false == italic) && (underline || strikeout)) || (italic && strikeout && (false == underline)))
+            {
+                font = new Font(fontName,fontSize,(bold ? FontStyle.Bold : FontStyle.Regular) | (italic ? FontStyle.Italic : FontStyle.Regular) | (underline ? FontStyle.Underline : FontStyle.Regular) | (strikeout ? FontStyle.Strikeout : FontStyle.Regular),GraphicsUnit.Point,charSet);
+            }
         }
         catch
         {}

@@ -1995,8 +1995,10 @@ internal sealed class DesktopNoteForm : BaseForm
 				return;
 			}
 			// The host removes its record first, and only then does this form close.
-			host.DeleteNote( this );
-			Close();
+			if( host.DeleteNote( this ) )
+			{
+				Close();
+			}
 		}
 		catch( System.Exception exp )
 		{

@@ -277,8 +277,10 @@ public sealed partial class NoteTrayForm : BaseForm
 				for (int i = this.notes.Count - 1; i >= 0; i--)
 				{
 					DesktopNoteForm mmemo = (DesktopNoteForm)this.notes[i];
-					this.DeleteNote(mmemo);
-					mmemo.Close();
+					if (this.DeleteNote(mmemo))
+					{
+						mmemo.Close();
+					}
 				}
 				notes.TrimToSize();
 			}
@@ -951,6 +953,7 @@ public sealed partial class NoteTrayForm : BaseForm
 			msb.Append("\r\n");
 			msb.Append("期　限:");
 			msb.Append(string.Format("\t{0}", mdeadline));
+			msb.Append("\r\n");
 			msb.Append("---------------------------------------------------------------------------\r\n");
 		}
 		string mtextLines = msb.ToString();
@@ -1407,9 +1410,9 @@ public sealed partial class NoteTrayForm : BaseForm
 
 	/// <summary>
 	/// When the deletion log is on, a log write that fails stops the deletion. The note and its row
-	/// are then kept.
+	/// are then kept, and false tells the caller to keep the note open.
 	/// </summary>
-	internal void DeleteNote(DesktopNoteForm memo)
+	internal bool DeleteNote(DesktopNoteForm memo)
 	{
 		bool myakinMappou = this.GetSetting(StringTable.Get(-1404626122), true);
 		if (myakinMappou)
@@ -1421,7 +1424,7 @@ public sealed partial class NoteTrayForm : BaseForm
 			if (!this.AppendHistory(mdirectory, mtext, mexampleText, mexampleFolderText))
 			{
 				AppHelpers.ShowError(this, "他のプログラムで使用中のため、履歴が保存できませんでした。");
-				return;
+				return false;
 			}
 		}
 		string mtextkey = memo.GetTag();
@@ -1436,6 +1439,7 @@ public sealed partial class NoteTrayForm : BaseForm
 		notes.Remove(memo);
 		this.SaveChanges();
 		this.ShowHelpPage(NoteTrayForm.HelpTopic.Close);
+		return true;
 	}
 
 	internal void SetNoteLabel(DesktopNoteForm memo, string markedText)

@@ -198,6 +198,7 @@ public class TrayTests : IDisposable
 		Assert.Equal(44, note.Top);
 		string backup = File.ReadAllText(folder + "\\_留日印刷用.txt", Encoding.GetEncoding(932));
 		Assert.Contains("作成日:\ttitle\r\n", backup);
+		Assert.Contains("期　限:\t\r\n-----", backup);
 	}
 
 	[Fact]
@@ -218,5 +219,28 @@ public class TrayTests : IDisposable
 			},
 			() => Open<MainForm>().Close());
 		Assert.Equal(level.ToString(), ReadData().Tables[AppStrings.TextKeyG].Rows[0]["K1404626486"].ToString());
+	}
+
+	[Fact]
+	public void ANoteWhoseDeletionLogCannotBeWrittenStaysOpen()
+	{
+		string log = Path.Combine(home, "log.txt");
+		DesktopNoteForm note = null;
+		string[] errors = new string[2];
+		Start(Join(NewNote("title", "body"),
+			() => Menu("settingsToolStripMenuItem"),
+			() => Open<CacheOptionsForm>().SetFilePath(log),
+			() => Ui.Click(Open<CacheOptionsForm>(), "OkButton"),
+			() => { note = Note(); File.Delete(log); Directory.CreateDirectory(log); },
+			() => NoteMenu(note, "deleteMenuItem"),
+			() => { Ui.Answer(DialogResult.OK); },
+			() => { errors[0] = Ui.Answer(DialogResult.OK); },
+			() => Menu("deleteAllToolStripMenuItem"),
+			() => { Ui.Answer(DialogResult.OK); },
+			() => { errors[1] = Ui.Answer(DialogResult.OK); },
+			() => Assert.True(note.Visible && !note.IsDisposed)));
+		Assert.Equal("他のプログラムで使用中のため、履歴が保存できませんでした。", errors[0]);
+		Assert.Equal(errors[0], errors[1]);
+		Assert.Single(Notes().Rows);
 	}
 }
