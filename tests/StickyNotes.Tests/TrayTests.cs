@@ -12,6 +12,8 @@ using Xunit;
 public class TrayTests : IDisposable
 {
 	readonly string home;
+	readonly string realHome = Environment.GetEnvironmentVariable("HOME");
+	readonly string realConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 	NoteTrayForm tray;
 
 	public TrayTests()
@@ -25,6 +27,8 @@ public class TrayTests : IDisposable
 	public void Dispose()
 	{
 		Ui.CloseAll();
+		Environment.SetEnvironmentVariable("HOME", realHome);
+		Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", realConfig);
 		Directory.Delete(home, true);
 	}
 
