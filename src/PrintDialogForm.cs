@@ -13,7 +13,6 @@ internal sealed class PrintDialogForm : PrintPreviewDialog
 	private readonly System.Drawing.Printing.PrintDocument document;
 	private string fileName;
 	private Font printFont;
-	private int pagesPerSheet;
 	private string headerText;
 	private PrintFlag alignment;
 	private string footerText;
@@ -34,7 +33,6 @@ internal sealed class PrintDialogForm : PrintPreviewDialog
 		document.PrintPage += new PrintPageEventHandler( Document_PrintPage );
 		fileName = string.Empty;
 		printFont = Control.DefaultFont;
-		pagesPerSheet = 1;
 		headerText = string.Empty;
 		footerText = string.Empty;
 		headerLeft = string.Empty;
@@ -60,7 +58,6 @@ internal sealed class PrintDialogForm : PrintPreviewDialog
 	/// </summary>
 	internal void SetPagesPerSheet( int value )
 	{
-		pagesPerSheet = value;
 		PrintPreviewControl.Columns = (int)Math.Ceiling( Math.Sqrt( value ) );
 		PrintPreviewControl.Rows = (int)Math.Ceiling( (double)value / PrintPreviewControl.Columns );
 	}
