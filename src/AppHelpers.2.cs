@@ -15,7 +15,7 @@ internal sealed partial class AppHelpers
     {
         Object result = null;
 
-        FileStream stream = new FileStream(path,FileMode.Open);
+        FileStream stream = new FileStream(path,FileMode.Open,FileAccess.Read);
         try
         {
             XmlSerializer serializer = new XmlSerializer(type);

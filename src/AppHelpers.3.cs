@@ -102,7 +102,7 @@ internal sealed partial class AppHelpers
     internal static string GetNextIdentifier(DataTable table,string columnName,string format)
     {
         // 存在しなければ、0 を返す
-        string result = 0.ToString(AppStrings.TextKeyM);
+        string result = 0.ToString(format);
 
         // データベースが存在する場合
         if (0 < table.Rows.Count)
@@ -135,7 +135,7 @@ internal sealed partial class AppHelpers
     internal static string GetMaxIdentifier(DataTable table,string columnName,string format)
     {
         // 存在しなければ、0 を返す
-        string result = 0.ToString(AppStrings.TextKeyM);
+        string result = 0.ToString(format);
 
         // データベースが存在する場合
         if (0 < table.Rows.Count)
@@ -288,6 +288,7 @@ internal sealed partial class AppHelpers
         // A 9-point fallback font is used if every branch below is skipped or a constructor
         // throws. Exceptions are swallowed, so a bad name or size returns the fallback.
         Font font = new Font(StringTable.GetString(-1404632070),9.0f,FontStyle.Regular,GraphicsUnit.Point,charSet);
+        Font fallback = font;
         try
         {
             // Each branch matches one exact combination of the four flags, so at most one
@@ -393,6 +394,11 @@ internal sealed partial class AppHelpers
         }
         catch
         {}
+        // The fallback is released when a branch has replaced it.
+        if (font != fallback)
+        {
+            fallback.Dispose();
+        }
         return font;
     }
 
@@ -409,7 +415,11 @@ internal sealed partial class AppHelpers
         // association, returns false.
         try
         {
-            Process.Start(path);
+            Process process = Process.Start(path);
+            if (process != null)
+            {
+                process.Dispose();
+            }
             return true;
         }
         catch
@@ -562,6 +572,7 @@ internal sealed partial class AppHelpers
 
         // 子プロセスが終了するのを待つ
         process.WaitForExit();
+        process.Dispose();
 
         output = result;
     }
@@ -656,6 +667,7 @@ internal sealed partial class AppHelpers
             {
                 Console.WriteLine(StringTable.GetString(-1404613731),exception.Message);
             }
+            process.Dispose();
         }
 
         // String を格納

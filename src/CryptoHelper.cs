@@ -150,6 +150,10 @@ internal sealed class CryptoHelper
 		{
 			return string.Empty;
 		}
+		if (sTemp.Length < 16)
+		{
+			return null;
+		}
 		return sTemp.Substring( 8, sTemp.Length - 16 );
 	}
 
@@ -296,6 +300,7 @@ internal sealed class CryptoHelper
 			return bTemp;
 		}
 
+		Array.Copy( bString, bTemp, iLength );
 		return bTemp;
 	}
 

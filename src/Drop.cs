@@ -38,6 +38,7 @@ public sealed class Drop : Panel
         MouseDown += Drop_MouseDown;
         centerColor = Color.White;
         status = ItemKind.Heart;
+        UpdateColor();
         speed = 100;
         delayCount = 0;
         step = 3;

@@ -243,13 +243,8 @@ internal static class EmbeddedResources
             return new Bitmap(type,name);
         }
 
-        Bitmap bitmap;
-        using (stream)
-        {
-            // The bitmap is built while the stream is still open. The stream is disposed only
-            // after construction.
-            bitmap = new Bitmap(stream);
-        }
+        // The stream stays open, because the bitmap reads from it for as long as it lives.
+        Bitmap bitmap = new Bitmap(stream);
 
         return bitmap;
     }

@@ -157,13 +157,12 @@ internal sealed class ImageListHost : Component {
         }
     }
     /// <summary>
-    /// Despite its name, this looks the key up in the checked images, not the normal ones. An
-    /// unknown key or any other failure gives null.
+    /// Looks the key up in the normal images. An unknown key or any other failure gives null.
     /// </summary>
     internal Image GetNormalImageByKey(string key) {
         Image Temp;
         try {
-            Temp = (Image)this.imlBackgrounds.Images[key].Clone();
+            Temp = (Image)this.imlSeals.Images[key].Clone();
             return Temp;
         } catch {
             return null;

@@ -122,7 +122,7 @@ internal sealed class PageNumberTextBox : TextBox {
 		allDigits = true;
 		foreach( char ch in text.ToCharArray() )
 		{
-			if( !char.IsDigit( ch ) )
+			if( ( ch < '0' ) || ( '9' < ch ) )
 			{
 				allDigits = false;
 				break;

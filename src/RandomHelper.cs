@@ -12,6 +12,7 @@ internal sealed class RandomHelper {
         System.Security.Cryptography.RNGCryptoServiceProvider rng = new System.Security.Cryptography.RNGCryptoServiceProvider();
         // 生成器に値を求めさせる --- (※1)
         rng.GetBytes(bytes);
+        rng.Dispose();
         // 値を数値に変換する ------------ (※2)
         int seed = System.BitConverter.ToInt32(bytes, 0);
 

@@ -348,7 +348,7 @@ public sealed class SortableListView : System.Windows.Forms.ListView
         {
             System.Windows.Forms.ListViewGroup listViewGroup = base.Groups[loopCount];
 
-            if (listViewGroup.Header == key)
+            if (listViewGroup.Name == key)
             {
                 item.Group = listViewGroup;
                 return listViewGroup;

@@ -31,8 +31,7 @@ public sealed class WindowActivator
 	/// </summary>
 	private static System.Diagnostics.Process Pid_ucProcessInfo = null;
 	/// <summary>
-	/// Never reset between calls, so a later search that finds no window keeps the handle from an
-	/// earlier call.
+	/// Reset at the start of each call, so a search that finds no window leaves it zero.
 	/// </summary>
 	private static IntPtr uiWindowHandle = IntPtr.Zero;
 	public static int FindMainWindow(IntPtr hWnd, int lParam)
@@ -57,6 +56,7 @@ public sealed class WindowActivator
 	public static void ActivateProcess(System.Diagnostics.Process Pid_ucProcessInfo)
 	{
 		WindowActivator.Pid_ucProcessInfo = Pid_ucProcessInfo;
+		uiWindowHandle = IntPtr.Zero;
 
 		// Runs synchronously; FindMainWindow is called for each top-level window before this
 		// returns.

@@ -152,7 +152,7 @@ internal sealed class ZoomComboBox : ComboBox
         bool isNumeric = true;
         foreach (char character in text.ToCharArray())
         {
-            if (false == Char.IsDigit(character))
+            if ((character < '0') || ('9' < character))
             {
                 isNumeric = false;
                 break;

@@ -41,6 +41,9 @@ public class ControlTests
 		Assert.Equal(new[] { "3", "1", "2" }, descending);
 		Assert.Equal(new[] { 1, 2, 3 }, images);
 		Assert.Equal(2, list.Items.Count);
+		ListViewGroup group = list.AddGroup("key", "header");
+		Assert.Same(group, list.AssignGroup("key", third));
+		Assert.Same(group, third.Group);
 	}
 
 	static string[] Texts(ListView list)
@@ -136,8 +139,8 @@ public class ControlTests
 		Assert.NotNull(host.GetDisabledImage(4));
 		Assert.NotNull(host.GetPressedImage(2));
 		Assert.NotNull(host.GetCheckedImage(1));
-		Assert.NotNull(host.GetNormalImageByKey("K1404630455"));
-		Assert.Null(host.GetNormalImageByKey("none"));
+		Assert.NotNull(host.GetNormalImageByKey("K1404620482"));
+		Assert.Null(host.GetNormalImageByKey("K1404630455"));
 	}
 
 	[Fact]

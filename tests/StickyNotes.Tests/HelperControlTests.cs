@@ -121,6 +121,10 @@ public class HelperControlTests
 		box.Text = "x";
 		Ui.Call(box, "OnValidating", new System.ComponentModel.CancelEventArgs());
 		Assert.Equal("1K14046174925", box.Text);
+		Ui.Call(box, "OnEnter", EventArgs.Empty);
+		box.Text = "３";
+		Ui.Call(box, "OnValidating", new System.ComponentModel.CancelEventArgs());
+		Assert.Equal("1K14046174925", box.Text);
 	}
 
 	[Fact]
@@ -131,6 +135,10 @@ public class HelperControlTests
 		Assert.Equal("400K1404613708", box.Text);
 		Ui.Call(box, "OnEnter", EventArgs.Empty);
 		box.Text = "10％";
+		Ui.Call(box, "OnValidating", new System.ComponentModel.CancelEventArgs());
+		Assert.Equal("25K1404613708", box.Text);
+		Ui.Call(box, "OnEnter", EventArgs.Empty);
+		box.Text = "１５０";
 		Ui.Call(box, "OnValidating", new System.ComponentModel.CancelEventArgs());
 		Assert.Equal("25K1404613708", box.Text);
 		box.Text = "150%";
@@ -236,6 +244,9 @@ public class HelperControlTests
 		Assert.Equal("K1404632690", check);
 		Assert.Null(crypto.EncryptTripleDes("x", "0123456789abcdefghij", "ab", out check));
 		Assert.Equal("K1404632650", check);
+		cipher = crypto.EncryptTripleDes("秘密のメモ", "あいうえおかきくけこさしすせそた", "初期の値", out check);
+		Assert.Equal(string.Empty, check);
+		Assert.Equal("秘密のメモ", crypto.DecryptTripleDes(cipher, "あいうえおかきくけこさしすせそた", "初期の値", out check));
 	}
 
 	[Fact]

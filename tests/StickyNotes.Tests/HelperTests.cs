@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using Xunit;
 
 public class HelperTests
@@ -13,5 +14,17 @@ public class HelperTests
 			Assert.Equal(style, font.Style);
 			Assert.Equal(14f, font.Size);
 		}
+	}
+
+	[Fact]
+	public void DeserializeXmlReadsAFileThatOthersHoldOpenForReading()
+	{
+		string path = Path.GetTempFileName();
+		AppHelpers.SerializeXml(path, new[] { "a", "b" });
+		using (new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
+		{
+			Assert.Equal(new[] { "a", "b" }, (string[])AppHelpers.DeserializeXml(path, typeof(string[])));
+		}
+		File.Delete(path);
 	}
 }
