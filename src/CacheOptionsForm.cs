@@ -420,11 +420,12 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 	/// </summary>
 	private void BrowseFileButton_Click( object sender, EventArgs e )
 	{
+		System.Windows.Forms.SaveFileDialog fd = null;
 		try
 		{
 			Cursor = Cursors.WaitCursor;
 
-			System.Windows.Forms.SaveFileDialog fd = new System.Windows.Forms.SaveFileDialog();
+			fd = new System.Windows.Forms.SaveFileDialog();
 			fd.Title = AppStrings.TextKeyAc;
 			fd.Filter = AppStrings.TextKeyI;
 
@@ -449,6 +450,10 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 		}
 		finally
 		{
+			if(fd != null)
+			{
+				fd.Dispose();
+			}
 			Cursor = Cursors.Default;
 		}
 	}
@@ -459,12 +464,12 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 	/// </summary>
 	private void BrowseFolderButton_Click( object sender, EventArgs e )
 	{
+		System.Windows.Forms.FolderBrowserDialog fd = null;
 		try
 		{
 			Cursor = Cursors.WaitCursor;
 
-			System.Windows.Forms.FolderBrowserDialog fd
-			= new System.Windows.Forms.FolderBrowserDialog();
+			fd = new System.Windows.Forms.FolderBrowserDialog();
 			fd.Description = StringTable.amo(-1404616784);
 
 			string path = folderTextBox.Text;
@@ -485,6 +490,10 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 		}
 		finally
 		{
+			if(fd != null)
+			{
+				fd.Dispose();
+			}
 			Cursor = Cursors.Default;
 		}
 	}

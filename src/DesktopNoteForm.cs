@@ -1502,6 +1502,7 @@ internal sealed class DesktopNoteForm : BaseForm
 			// Only headingText is drawn. bodyText appears only in the tooltip, in copies and in
 			// printouts.
 			g.DrawString( headingText, textFont, textBrush, textRect, format );
+			format.Dispose();
 
 			// Setting Visible and pumping messages from inside Paint can re-enter other handlers
 			// while painting is in progress.
@@ -1519,9 +1520,8 @@ internal sealed class DesktopNoteForm : BaseForm
 			stringPen.Dispose(); stringPen = null;
 			tagBrush.Dispose(); tagBrush = null;
 			tagPen.Dispose(); tagPen = null;
-			// The Graphics belongs to the PaintEventArgs, but it is disposed here as well, so
-			// nothing after this handler may use e.Graphics.
-			g.Dispose(); g = null;
+			// The Graphics belongs to the PaintEventArgs, which disposes it.
+			g = null;
 		}
 	}
 
@@ -2318,11 +2318,12 @@ internal sealed class DesktopNoteForm : BaseForm
 	// 配置ダイアログ
 	private void AlignmentDialogMenuItem_Click( object sender, System.EventArgs e )
 	{
+		AlignmentForm dialog = null;
 		try
 		{
 			this.Visible = false;
 			this.Cursor = Cursors.WaitCursor;
-			AlignmentForm dialog = new AlignmentForm();
+			dialog = new AlignmentForm();
 			dialog.ec( textAlignment );
 			dialog.ec( verticalAlignment );
 			if( DialogResult.Cancel == dialog.ShowDialog( this ) )
@@ -2341,6 +2342,10 @@ internal sealed class DesktopNoteForm : BaseForm
 		}
 		finally
 		{
+			if( dialog != null )
+			{
+				dialog.Dispose();
+			}
 			this.Cursor = Cursors.Default;
 			this.Visible = true;
 		}

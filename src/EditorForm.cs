@@ -564,12 +564,14 @@ public sealed class EditorForm : DialogBaseForm
 	{
 		buf = string.Empty;
 		
-		DateFormatForm dlg2 = new DateFormatForm();
-		dlg2.SetSelectedDate( now );
-		dlg2.StartPosition = FormStartPosition.CenterParent;
-		if( DialogResult.Cancel == dlg2.ShowDialog(this) )
-			return false;
-		buf = dlg2.GetSelectedText();
+		using( DateFormatForm dlg2 = new DateFormatForm() )
+		{
+			dlg2.SetSelectedDate( now );
+			dlg2.StartPosition = FormStartPosition.CenterParent;
+			if( DialogResult.Cancel == dlg2.ShowDialog(this) )
+				return false;
+			buf = dlg2.GetSelectedText();
+		}
 		
 		return true;
 	}
@@ -581,7 +583,8 @@ public sealed class EditorForm : DialogBaseForm
 		if( _printSettings == null )
 			_printSettings = new PrintSettingsComponent();
 		// Uses the same face and size as the editor font set in the constructor, so the printout
-		// matches the editor.
+		// matches the editor. The font from the previous call is released first.
+		_printSettings.GetPrintFont().Dispose();
 		_printSettings.SetPrintFont( new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, GraphicsUnit.Point, ((Byte)(128))) );
 		// The body text is passed as the header text and the title as the left header; the path
 		// goes to the centre footer.

@@ -175,8 +175,9 @@ public sealed partial class NoteTrayForm : BaseForm
 		catch (Exception ex)
 		{
 			// A failed save cancels the close, so the notes stay open instead of the changes being
-			// lost.
+			// lost, and the tray icon comes back so the app can still be reached.
 			e.Cancel = true;
+			notifyIcon.Visible = true;
 			AppHelpers.ShowError(this, ex);
 		}
 		finally
@@ -297,12 +298,13 @@ public sealed partial class NoteTrayForm : BaseForm
 
 	private void exportToolStripMenuItem_Click(object sender, System.EventArgs e)
 	{
+		SaveFileDialog msfd = null;
 		try
 		{
 			try
 			{
 				Cursor = Cursors.WaitCursor;
-				SaveFileDialog msfd = new SaveFileDialog();
+				msfd = new SaveFileDialog();
 				msfd.Title = AppStrings.TextKeyAc;
 				msfd.Filter = AppStrings.TextKeyJ;
 				if (DialogResult.Cancel == msfd.ShowDialog(this))
@@ -340,6 +342,10 @@ public sealed partial class NoteTrayForm : BaseForm
 		}
 		finally
 		{
+			if (msfd != null)
+			{
+				msfd.Dispose();
+			}
 			Cursor = Cursors.Default;
 		}
 	}
@@ -457,7 +463,8 @@ public sealed partial class NoteTrayForm : BaseForm
 		}
 		catch
 		{
-			dataSet = SettingsDataFactory.CreateSettingsSchema();
+			// A file that cannot be read stops the start, so the empty data is never saved over it.
+			throw;
 		}
 		notesTable = dataSet.Tables[AppStrings.TextKeyB];
 		settingsTable = dataSet.Tables[AppStrings.TextKeyF];
@@ -514,8 +521,12 @@ public sealed partial class NoteTrayForm : BaseForm
 		{
 			this.SaveData();
 		}
-		catch
+		catch (Exception ex)
 		{
+			if (warning)
+			{
+				AppHelpers.ShowError(this, ex);
+			}
 		}
 	}
 
@@ -1113,8 +1124,8 @@ public sealed partial class NoteTrayForm : BaseForm
 	private string GetSetting(string colunmName, string ifNull)
 	{
 		string mr = ifNull;
-		object messageLog = GetSetting(colunmName).ToString();
-		if (messageLog != null)
+		object messageLog = GetSetting(colunmName);
+		if ((messageLog != null) && (messageLog != DBNull.Value))
 		{
 			mr = messageLog.ToString();
 		}

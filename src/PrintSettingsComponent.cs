@@ -431,6 +431,7 @@ internal sealed class PrintSettingsComponent : Component
         {
             __dialog.ShowDialog(owner);
         }
+        __dialog.Dispose();
     }
 
     /// <summary>
@@ -470,6 +471,7 @@ internal sealed class PrintSettingsComponent : Component
         // This prints straight from a fresh dialog form that is never shown, so no StartPosition
         // or owner is needed here.
         __dialog.PrintDocument();
+        __dialog.Dispose();
     }
 
     protected override void Dispose(bool disposing)

@@ -247,4 +247,28 @@ public class TrayTests : IDisposable
 		Assert.Equal(errors[0], errors[1]);
 		Assert.Single(Notes().Rows);
 	}
+
+	[Fact]
+	public void ADataFileThatCannotBeReadStopsTheStartAndIsKept()
+	{
+		tray = new NoteTrayForm();
+		File.WriteAllText(DataFile(), "<damaged");
+		// Under Mono, Application.Exit in Load disposes the form that Show is still showing.
+		Ui.Run(() => { try { tray.Show(); } catch (ObjectDisposedException) { } }, () => Ui.Answer(DialogResult.OK));
+		Ui.CloseAll();
+		Assert.True(tray.IsDisposed);
+		Assert.Equal("<damaged", File.ReadAllText(DataFile()));
+	}
+
+	[Fact]
+	public void AnExitWhoseSaveFailsKeepsTheTrayIcon()
+	{
+		bool iconShown = false;
+		Start(() => { File.Delete(DataFile()); Directory.CreateDirectory(DataFile()); },
+			() => Menu("exitToolStripMenuItem"),
+			() => Ui.Answer(DialogResult.OK),
+			() => { iconShown = Ui.Field<NotifyIcon>(tray, "notifyIcon").Visible && tray.Visible; Directory.Delete(DataFile()); });
+		Assert.True(iconShown);
+		Assert.True(File.Exists(DataFile()));
+	}
 }
