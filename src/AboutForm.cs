@@ -10,7 +10,7 @@ public sealed class AboutForm : DialogBaseForm
 private System.ComponentModel.IContainer components;private System.Windows.Forms.Panel headerPanel;private System.Windows.Forms.Label titleLabel;private System.Windows.Forms.Panel logoPanel;private System.Windows.Forms.Label versionLabel;
 public AboutForm()
 {
-InitializeComponent();TopMost=true;this.Text=AppStrings.TextKeyA;FormClosed+=new FormClosedEventHandler(OnAboutFormClosed);
+InitializeComponent();TopMost=true;this.Text=AppStrings.AppName;FormClosed+=new FormClosedEventHandler(OnAboutFormClosed);
 }
 protected override bool OnCancel()
 {

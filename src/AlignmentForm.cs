@@ -26,7 +26,7 @@ public sealed partial class AlignmentForm : DialogBaseForm
 		#endregion
 
 		labelSample.Dock = DockStyle.Fill;
-		labelSample.Text = AppStrings.TextKeyA;
+		labelSample.Text = AppStrings.AppName;
 		labelSample.Font = new Font(StringTable.amo(-1404632070), 9, FontStyle.Regular, GraphicsUnit.Point, 128);
 		horizontalAlignment = HorizontalAlignment.Left;
 		frame = NoteFrame.Top;

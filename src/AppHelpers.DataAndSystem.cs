@@ -92,7 +92,7 @@ internal sealed partial class AppHelpers
 
     internal static string GetNextIdentifier(DataTable table,string columnName)
     {
-        return GetNextIdentifier(table,columnName,AppStrings.TextKeyM);
+        return GetNextIdentifier(table,columnName,AppStrings.IdentifierFormat);
     }
 
     /// <summary>
@@ -126,7 +126,7 @@ internal sealed partial class AppHelpers
 
     internal static string GetMaxIdentifier(DataTable table,string columnName)
     {
-        return GetMaxIdentifier(table,columnName,AppStrings.TextKeyM);
+        return GetMaxIdentifier(table,columnName,AppStrings.IdentifierFormat);
     }
 
     /// <summary>
@@ -163,7 +163,7 @@ internal sealed partial class AppHelpers
         for (int count = table.Rows.Count,index = 0;index < count;index++)
         {
             DataRow row = table.Rows[index];
-            row[columnName] = index.ToString(AppStrings.TextKeyM);
+            row[columnName] = index.ToString(AppStrings.IdentifierFormat);
         }
 
         return true;

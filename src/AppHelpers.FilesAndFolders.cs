@@ -76,7 +76,7 @@ internal sealed partial class AppHelpers
         {
             path += StringTable.GetString(-1404626162);
         }
-        path = path + StringTable.GetString(-1404613892) + AppStrings.TextKeyH + StringTable.GetString(-1404626162);
+        path = path + StringTable.GetString(-1404613892) + AppStrings.AppDataFolderName + StringTable.GetString(-1404626162);
 
         // ディレクトリーが存在しない場合は作成する
         if ( false == Directory.Exists(path))

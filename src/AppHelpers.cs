@@ -19,24 +19,24 @@ internal sealed partial class AppHelpers
     /// </summary>
     internal static void ShowError(IWin32Window owner,Exception exception)
     {
-        // Every dialog in this class uses AppStrings.TextKeyA as its caption, so all boxes share
+        // Every dialog in this class uses AppStrings.AppName as its caption, so all boxes share
         // one title.
-        MessageBox.Show(owner,StringTable.GetString(-1404613931),AppStrings.TextKeyA,MessageBoxButtons.OK,MessageBoxIcon.Hand);
+        MessageBox.Show(owner,StringTable.GetString(-1404613931),AppStrings.AppName,MessageBoxButtons.OK,MessageBoxIcon.Hand);
     }
 
     internal static void ShowError(IWin32Window owner,string message)
     {
-        MessageBox.Show(owner,message,AppStrings.TextKeyA,MessageBoxButtons.OK,MessageBoxIcon.Hand);
+        MessageBox.Show(owner,message,AppStrings.AppName,MessageBoxButtons.OK,MessageBoxIcon.Hand);
     }
 
     internal static void ShowWarning(IWin32Window owner,string message)
     {
-        MessageBox.Show(owner,message,AppStrings.TextKeyA,MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+        MessageBox.Show(owner,message,AppStrings.AppName,MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
     }
 
     internal static void ShowInfo(IWin32Window owner,string message)
     {
-        MessageBox.Show(owner,message,AppStrings.TextKeyA,MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
+        MessageBox.Show(owner,message,AppStrings.AppName,MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
     }
 
     /// <summary>
@@ -49,7 +49,7 @@ internal sealed partial class AppHelpers
 
     internal static DialogResult AskQuestion(IWin32Window owner,string message,MessageBoxButtons buttons)
     {
-        return MessageBox.Show(owner,message,AppStrings.TextKeyA,buttons,MessageBoxIcon.Question);
+        return MessageBox.Show(owner,message,AppStrings.AppName,buttons,MessageBoxIcon.Question);
     }
 
     /// <summary>
@@ -58,7 +58,7 @@ internal sealed partial class AppHelpers
     /// </summary>
     internal static DialogResult ShowMessage(IWin32Window owner,string message,MessageBoxButtons buttons,MessageBoxIcon icon)
     {
-        return MessageBox.Show(owner,message,AppStrings.TextKeyA,buttons,icon);
+        return MessageBox.Show(owner,message,AppStrings.AppName,buttons,icon);
     }
 
     /// <summary>
@@ -66,22 +66,22 @@ internal sealed partial class AppHelpers
     /// </summary>
     internal static void ShowError(Exception exception)
     {
-        MessageBox.Show(StringTable.GetString(-1404613931),AppStrings.TextKeyA,MessageBoxButtons.OK,MessageBoxIcon.Hand);
+        MessageBox.Show(StringTable.GetString(-1404613931),AppStrings.AppName,MessageBoxButtons.OK,MessageBoxIcon.Hand);
     }
 
     internal static void ShowError(string message)
     {
-        MessageBox.Show(message,AppStrings.TextKeyA,MessageBoxButtons.OK,MessageBoxIcon.Hand);
+        MessageBox.Show(message,AppStrings.AppName,MessageBoxButtons.OK,MessageBoxIcon.Hand);
     }
 
     internal static void ShowWarning(string message)
     {
-        MessageBox.Show(message,AppStrings.TextKeyA,MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+        MessageBox.Show(message,AppStrings.AppName,MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
     }
 
     internal static void ShowInfo(string message)
     {
-        MessageBox.Show(message,AppStrings.TextKeyA,MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
+        MessageBox.Show(message,AppStrings.AppName,MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
     }
 
     internal static DialogResult ConfirmOkCancel(string message)
@@ -91,12 +91,12 @@ internal sealed partial class AppHelpers
 
     internal static DialogResult AskQuestion(string message,MessageBoxButtons buttons)
     {
-        return MessageBox.Show(message,AppStrings.TextKeyA,buttons,MessageBoxIcon.Question);
+        return MessageBox.Show(message,AppStrings.AppName,buttons,MessageBoxIcon.Question);
     }
 
     internal static DialogResult ShowMessage(string message,MessageBoxButtons buttons,MessageBoxIcon icon)
     {
-        return MessageBox.Show(message,AppStrings.TextKeyA,buttons,icon);
+        return MessageBox.Show(message,AppStrings.AppName,buttons,icon);
     }
 
     #endregion

@@ -1,22 +1,22 @@
 internal sealed class AppStrings {
-    internal static string TextKeyA = StringTable.GetString(-1404630474);
-    internal static string TextKeyB = StringTable.GetString(-1404630489);
+    internal static string AppName = StringTable.GetString(-1404630474);
+    internal static string NotesTableName = StringTable.GetString(-1404630489);
     internal static string TextKeyC = StringTable.GetString(-1404630448);
     internal static string TextKeyD = StringTable.GetString(-1404630433);
     internal static string TextKeyE = StringTable.GetString(-1404630455);
-    internal static string TextKeyF = StringTable.GetString(-1404630412);
-    internal static string TextKeyG = StringTable.GetString(-1404630431);
-    internal static string TextKeyH = StringTable.GetString(-1404630126);
-    internal static string TextKeyI = StringTable.GetString(-1404630120);
-    internal static string TextKeyJ = StringTable.GetString(-1404630029);
+    internal static string SettingsTableName = StringTable.GetString(-1404630412);
+    internal static string AdminTableName = StringTable.GetString(-1404630431);
+    internal static string AppDataFolderName = StringTable.GetString(-1404630126);
+    internal static string HistoryFileFilter = StringTable.GetString(-1404630120);
+    internal static string ExportFileFilter = StringTable.GetString(-1404630029);
 
     internal static string TextKeyK = StringTable.GetString(-1404630226);
-    internal static string TextKeyL = StringTable.GetString(-1404630173);
+    internal static string EditorFileFilter = StringTable.GetString(-1404630173);
 
-    internal static string TextKeyM = StringTable.GetString(-1404630898);
-    internal static string TextKeyN = StringTable.GetString(-1404630875);
+    internal static string IdentifierFormat = StringTable.GetString(-1404630898);
+    internal static string DataFileName = StringTable.GetString(-1404630875);
     internal static string TextKeyO = StringTable.GetString(-1404630823);
-    internal static string TextKeyP = StringTable.GetString(-1404630835);
+    internal static string ConfigFilePath = StringTable.GetString(-1404630835);
 
     internal static int MaxShortValue = 32767;
 
@@ -25,12 +25,12 @@ internal sealed class AppStrings {
     internal static int DefaultWidth = 200;
     internal static int DefaultHeight = 250;
 
-    internal static int SmallSize = 80;
-    internal static int LargeSize = 120;
+    internal static int MinWidth = 80;
+    internal static int MinHeight = 120;
 
-    internal static float ScaleFactor = 30;
+    internal static float PrintMargin = 30;
 
-    internal static int DefaultInterval = 60;
+    internal static int PageMargin = 60;
 
     internal static string TextKeyQ = StringTable.GetString(-1404630816);
     internal static string TextKeyR = StringTable.GetString(-1404630801);
@@ -50,11 +50,11 @@ internal sealed class AppStrings {
     internal static string TextKeyY = StringTable.GetString(-1404630921);
 
     internal static string TextKeyZ = StringTable.GetString(-1404631994);
-    internal static string TextKeyAa = StringTable.GetString(-1404631882);
+    internal static string HistoryTimeFormat = StringTable.GetString(-1404631882);
 
-    internal static string TextKeyAb = StringTable.GetString(-1404630938);
+    internal static string OpenFileTitle = StringTable.GetString(-1404630938);
 
-    internal static string TextKeyAc = StringTable.GetString(-1404630629);
+    internal static string SaveFileTitle = StringTable.GetString(-1404630629);
     internal static string TextKeyAd = StringTable.GetString(-1404630606);
 
     internal static string TextKeyAe = StringTable.GetString(-1404630765);

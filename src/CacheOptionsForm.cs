@@ -62,7 +62,7 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 		OkButton.CausesValidation = false;
 
 		toolTip.IsBalloon = true;
-		toolTip.ToolTipTitle = AppStrings.TextKeyA;
+		toolTip.ToolTipTitle = AppStrings.AppName;
 		toolTip.ToolTipIcon = ToolTipIcon.Info;
 
 		MouseDown += new MouseEventHandler( this.CacheOptionsForm_MouseDown );
@@ -426,8 +426,8 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 			Cursor = Cursors.WaitCursor;
 
 			fd = new System.Windows.Forms.SaveFileDialog();
-			fd.Title = AppStrings.TextKeyAc;
-			fd.Filter = AppStrings.TextKeyI;
+			fd.Title = AppStrings.SaveFileTitle;
+			fd.Filter = AppStrings.HistoryFileFilter;
 
 			string path = fileTextBox.Text;
 			if(System.IO.File.Exists( path ))

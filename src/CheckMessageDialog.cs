@@ -16,7 +16,7 @@ public sealed class CheckMessageDialog : DialogBaseForm
     public CheckMessageDialog()
     {
         InitializeComponent();
-        Text = AppStrings.TextKeyA;
+        Text = AppStrings.AppName;
         TopMost = true;
         StartPosition = FormStartPosition.CenterScreen;
     }

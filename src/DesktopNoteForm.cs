@@ -110,8 +110,8 @@ internal sealed class DesktopNoteForm : BaseForm
 	private string[] droppedItems;
 
 	private readonly int borderSize = 5; // 枠のサイズ
-	private readonly int minWidth = AppStrings.SmallSize; // 最小フォームサイズ: 幅
-	private readonly int minHeight = AppStrings.LargeSize; // 最小フォームサイズ: 高さ
+	private readonly int minWidth = AppStrings.MinWidth; // 最小フォームサイズ: 幅
+	private readonly int minHeight = AppStrings.MinHeight; // 最小フォームサイズ: 高さ
 	private readonly int defaultWidth = AppStrings.DefaultWidth; // 初期フォームサイズ: 幅
 	private readonly int defaultHeight = AppStrings.DefaultHeight; // 初期フォームサイズ: 高さ
 	private readonly int unsetPosition = -9999999; // 位置未指定
@@ -3190,12 +3190,12 @@ internal sealed class DesktopNoteForm : BaseForm
 		printSettings.SetFooterCenter( linkText );
 		printSettings.SetFooterText( StringTable.amo( -1404627139 ) );
 		printSettings.SetAlignment( PrintFlag.Center );
-		printSettings.SetFooterMargin( AppStrings.ScaleFactor );
-		printSettings.SetHeaderRight( AppStrings.ScaleFactor );
-		printSettings.SetBottomSpacing( AppStrings.ScaleFactor );
-		printSettings.SetLeftMargin( AppStrings.ScaleFactor );
-		printSettings.SetHeaderMargin( AppStrings.ScaleFactor );
-		printSettings.SetPageMargins( new System.Drawing.Printing.Margins( AppStrings.DefaultInterval, AppStrings.DefaultInterval, AppStrings.DefaultInterval, AppStrings.DefaultInterval ) );
+		printSettings.SetFooterMargin( AppStrings.PrintMargin );
+		printSettings.SetHeaderRight( AppStrings.PrintMargin );
+		printSettings.SetBottomSpacing( AppStrings.PrintMargin );
+		printSettings.SetLeftMargin( AppStrings.PrintMargin );
+		printSettings.SetHeaderMargin( AppStrings.PrintMargin );
+		printSettings.SetPageMargins( new System.Drawing.Printing.Margins( AppStrings.PageMargin, AppStrings.PageMargin, AppStrings.PageMargin, AppStrings.PageMargin ) );
 	}
 
 	internal void SetMenuEnabled( bool enable )

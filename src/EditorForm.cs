@@ -181,8 +181,8 @@ public sealed class EditorForm : DialogBaseForm
 			
 			// set dialog configs
 			OpenFileDialog dlg = new OpenFileDialog();
-			dlg.Title = AppStrings.TextKeyAb;
-			dlg.Filter = AppStrings.TextKeyL;
+			dlg.Title = AppStrings.OpenFileTitle;
+			dlg.Filter = AppStrings.EditorFileFilter;
 			// An existing file path seeds both the starting folder and the file name; an invalid
 			// path is ignored so the dialog still opens.
 			if( File.Exists(curPath) )
@@ -266,7 +266,7 @@ public sealed class EditorForm : DialogBaseForm
 			
 			// The inner catch swallows any exception from the shell launch, so only a false return
 			// produces a message. The outer handler covers the cursor changes.
-			try{ if(!AppHelpers.OpenWithShell(AppStrings.TextKeyP)) AppHelpers.ShowInfo(this,"Failed to launch OS's app for config file editing."); }
+			try{ if(!AppHelpers.OpenWithShell(AppStrings.ConfigFilePath)) AppHelpers.ShowInfo(this,"Failed to launch OS's app for config file editing."); }
 			catch{}
 		}
 		catch( Exception exception )
@@ -593,12 +593,12 @@ public sealed class EditorForm : DialogBaseForm
 		_printSettings.SetFooterCenter( m_IndentStrText.Text );
 		_printSettings.SetFooterText( "Page" );
 		_printSettings.SetAlignment( PrintFlag.Default );
-		_printSettings.SetFooterMargin( AppStrings.ScaleFactor );
-		_printSettings.SetHeaderRight( AppStrings.ScaleFactor );
-		_printSettings.SetBottomSpacing( AppStrings.ScaleFactor );
-		_printSettings.SetLeftMargin( AppStrings.ScaleFactor );
-		_printSettings.SetHeaderMargin( AppStrings.ScaleFactor );
-		_printSettings.SetPageMargins( new Margins(AppStrings.DefaultInterval, AppStrings.DefaultInterval, AppStrings.DefaultInterval, AppStrings.DefaultInterval) );
+		_printSettings.SetFooterMargin( AppStrings.PrintMargin );
+		_printSettings.SetHeaderRight( AppStrings.PrintMargin );
+		_printSettings.SetBottomSpacing( AppStrings.PrintMargin );
+		_printSettings.SetLeftMargin( AppStrings.PrintMargin );
+		_printSettings.SetHeaderMargin( AppStrings.PrintMargin );
+		_printSettings.SetPageMargins( new Margins(AppStrings.PageMargin, AppStrings.PageMargin, AppStrings.PageMargin, AppStrings.PageMargin) );
 	}
 	#region Windows Form Designer generated code
 	/// <summary>

@@ -23,7 +23,7 @@ public sealed class MessageDialog : BaseForm
 	public MessageDialog()
 	{
 		InitializeComponent();
-		this.Text = AppStrings.TextKeyA;
+		this.Text = AppStrings.AppName;
 	
 		//--- ダイアログの設定 ---//
 		

@@ -15,7 +15,7 @@ public sealed class MessageDialog2 : DialogBaseForm
     public MessageDialog2()
     {
         InitializeComponent();
-        Text = AppStrings.TextKeyA;
+        Text = AppStrings.AppName;
         TopMost = true;
         StartPosition = FormStartPosition.CenterScreen;
     }

@@ -29,7 +29,7 @@ public sealed class MessageForm : BaseForm {
 
 		InitializeComponent();
 
-		Text = AppStrings.TextKeyA;
+		Text = AppStrings.AppName;
 
 		TopMost = true;
 		StartPosition = FormStartPosition.CenterScreen;
@@ -40,7 +40,7 @@ public sealed class MessageForm : BaseForm {
 		// Set after InitializeComponent, so this size replaces the designer's 514x148 client size.
 		Size = new Size(450, 250);
 
-		linkLabel.Text = AppStrings.TextKeyA + StringTable.GetString(-1404614000);
+		linkLabel.Text = AppStrings.AppName + StringTable.GetString(-1404614000);
 	}
 
 	public string GetMessageText() {

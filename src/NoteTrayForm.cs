@@ -65,7 +65,7 @@ public sealed partial class NoteTrayForm : BaseForm
 		Assembly mexecutingAssembly = Assembly.GetExecutingAssembly();
 		Icon icon = new Icon(mexecutingAssembly.GetManifestResourceStream("Foosenshi.Foosenshi32.ico"));
 
-		notifyIcon.Text = AppStrings.TextKeyA;
+		notifyIcon.Text = AppStrings.AppName;
 		notifyIcon.Icon = icon;
 		notifyIcon.Visible = false;
 		notifyIcon.MouseDown += new MouseEventHandler(notifyIcon_MouseDown);
@@ -85,7 +85,7 @@ public sealed partial class NoteTrayForm : BaseForm
 		MainForm mau = new MainForm();
 		try
 		{
-			mau.SetTitle(AppStrings.TextKeyA);
+			mau.SetTitle(AppStrings.AppName);
 			mau.SetLevel(this.adminLevel);
 			mau.AddStarted(new EventHandler(this.mainForm_Started));
 			// The menu item stays off while the modal admin dialog is open, so it cannot be opened
@@ -128,7 +128,7 @@ public sealed partial class NoteTrayForm : BaseForm
 				return;
 			}
 			this.loadFailed = false;
-			Text = AppStrings.TextKeyA;
+			Text = AppStrings.AppName;
 			flag2 = this.LoadData();
 			this.RestoreNotes();
 		}
@@ -149,7 +149,7 @@ public sealed partial class NoteTrayForm : BaseForm
 				notifyIcon.Visible = true;
 				if (!flag2)
 				{
-					notifyIcon.BalloonTipTitle = AppStrings.TextKeyA + "のご案内";
+					notifyIcon.BalloonTipTitle = AppStrings.AppName + "のご案内";
 					notifyIcon.BalloonTipText = "初めてのお使いの方はネコ本体を開いてね。";
 					notifyIcon.BalloonTipIcon = ToolTipIcon.Info;
 					notifyIcon.ShowBalloonTip(int.MaxValue);
@@ -305,8 +305,8 @@ public sealed partial class NoteTrayForm : BaseForm
 			{
 				Cursor = Cursors.WaitCursor;
 				msfd = new SaveFileDialog();
-				msfd.Title = AppStrings.TextKeyAc;
-				msfd.Filter = AppStrings.TextKeyJ;
+				msfd.Title = AppStrings.SaveFileTitle;
+				msfd.Filter = AppStrings.ExportFileFilter;
 				if (DialogResult.Cancel == msfd.ShowDialog(this))
 				{
 					return;
@@ -466,9 +466,9 @@ public sealed partial class NoteTrayForm : BaseForm
 			// A file that cannot be read stops the start, so the empty data is never saved over it.
 			throw;
 		}
-		notesTable = dataSet.Tables[AppStrings.TextKeyB];
-		settingsTable = dataSet.Tables[AppStrings.TextKeyF];
-		adminTable = dataSet.Tables[AppStrings.TextKeyG];
+		notesTable = dataSet.Tables[AppStrings.NotesTableName];
+		settingsTable = dataSet.Tables[AppStrings.SettingsTableName];
+		adminTable = dataSet.Tables[AppStrings.AdminTableName];
 		adminLevel = 0;
 		// A missing row or a non-numeric value leaves the level at 0.
 		try
@@ -605,7 +605,7 @@ public sealed partial class NoteTrayForm : BaseForm
 		{
 			mstartMenuFolder += "\\";
 		}
-		mstartMenuFolder += AppStrings.TextKeyA;
+		mstartMenuFolder += AppStrings.AppName;
 		bool myakinMappou = this.GetSetting(StringTable.Get(-1404626109), true);
 		string mfolder = this.GetSetting(StringTable.Get(-1404626061), mstartMenuFolder);
 		if (!mfolder.EndsWith("\\"))
@@ -890,7 +890,7 @@ public sealed partial class NoteTrayForm : BaseForm
 		{
 			mappPath += "\\";
 		}
-		mappPath += AppStrings.TextKeyN;
+		mappPath += AppStrings.DataFileName;
 		return mappPath;
 	}
 
@@ -993,7 +993,7 @@ public sealed partial class NoteTrayForm : BaseForm
 			}
 			mtext = string.Empty;
 			mtext += "<error>";
-			mtext += "\r\n" + DateTime.Now.ToString(AppStrings.TextKeyAa);
+			mtext += "\r\n" + DateTime.Now.ToString(AppStrings.HistoryTimeFormat);
 			mtext += "\r\n";
 			mtext += "<functionnm>";
 			mtext += "\r\n" + functionnm;
@@ -1115,7 +1115,7 @@ public sealed partial class NoteTrayForm : BaseForm
 		{
 			DataSet mdataSet = SettingsDataFactory.CreateSettingsSchema();
 			SettingsDataFactory.SeedDefaultRows(mdataSet);
-			settingsTable = mdataSet.Tables[AppStrings.TextKeyF].Copy();
+			settingsTable = mdataSet.Tables[AppStrings.SettingsTableName].Copy();
 		}
 		DataRow mdr = settingsTable.Rows[0];
 		return mdr[colunmName];

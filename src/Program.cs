@@ -10,7 +10,7 @@ static class Program {
 
     [STAThread]
     static void Main() {
-        mutex = new Mutex(false, AppStrings.TextKeyA);
+        mutex = new Mutex(false, AppStrings.AppName);
         // With a zero timeout, if another instance already owns the named mutex, this copy exits
         // at once.
         if (!mutex.WaitOne(0, false)) {

@@ -21,7 +21,7 @@ try
 // Merging the default schema first ensures every table and column used below exists, even when the
 // source lacks them.
 AppHelpers.MergeDataSetSchema(defaults,settings);
-DataTable optionsTable=settings.Tables[AppStrings.TextKeyF];
+DataTable optionsTable=settings.Tables[AppStrings.SettingsTableName];
 DataRow newRow;
 // An empty options table gets one blank row so that row 0 always exists; the checks below then
 // fill its nulls with defaults.
@@ -44,7 +44,7 @@ bool thirdFlag=false;
 if(!bool.TryParse(options[StringTable.Get(-1404626122)].ToString(),out thirdFlag)){options[StringTable.Get(-1404626122)]=true;}
 // The default file path is built from the documents path, then the folder name, then the file
 // name.
-string defaultFilePath=documentsPath+AppStrings.TextKeyA+StringTable.Get(-1404626138);
+string defaultFilePath=documentsPath+AppStrings.AppName+StringTable.Get(-1404626138);
 if(options.IsNull(StringTable.Get(-1404626131))){options[StringTable.Get(-1404626131)]=defaultFilePath;}
 string configuredFilePath=options[StringTable.Get(-1404626131)].ToString();
 FileInfo fileInfo;
@@ -61,7 +61,7 @@ catch{options[StringTable.Get(-1404626131)]=defaultFilePath;}
 if(options.IsNull(StringTable.Get(-1404626109))){options[StringTable.Get(-1404626109)]=true;}
 bool fourthFlag=false;
 if(!bool.TryParse(options[StringTable.Get(-1404626109)].ToString(),out fourthFlag)){options[StringTable.Get(-1404626109)]=true;}
-string defaultFolderPath=documentsPath+AppStrings.TextKeyA;
+string defaultFolderPath=documentsPath+AppStrings.AppName;
 if(options.IsNull(StringTable.Get(-1404626061))){options[StringTable.Get(-1404626061)]=defaultFolderPath;}
 string configuredFolderPath=options[StringTable.Get(-1404626061)].ToString();
 try
@@ -72,7 +72,7 @@ if(!Directory.Exists(configuredFolderPath)){options[StringTable.Get(-1404626061)
 }
 catch{options[StringTable.Get(-1404626061)]=defaultFolderPath;}
 if(options.IsNull(StringTable.Get(-1404626073))){options[StringTable.Get(-1404626073)]=true;}
-DataTable itemsTable=settings.Tables[AppStrings.TextKeyB];
+DataTable itemsTable=settings.Tables[AppStrings.NotesTableName];
 ArrayList invalidRows=new ArrayList();
 int rowIndex;
 DataRow itemRow;
@@ -110,7 +110,7 @@ int removeIndex;
 // Removes in reverse order of collection; each entry is a row reference, so order does not change
 // which rows go.
 for(removeIndex=invalidRows.Count-1;removeIndex>=0;removeIndex--){itemsTable.Rows.Remove((DataRow)invalidRows[removeIndex]);}
-DataTable stateTable=settings.Tables[AppStrings.TextKeyG];
+DataTable stateTable=settings.Tables[AppStrings.AdminTableName];
 // Assumes the state table has a row. The merge supplies one from the defaults; if it is still
 // empty, the exception falls through to the default data set.
 DataRow stateRow=stateTable.Rows[0];
@@ -137,12 +137,12 @@ return defaults;
 internal static DataSet CreateSettingsSchema()
 {
 DataSet settings = new DataSet();
-DataTable itemsTable=settings.Tables.Add(AppStrings.TextKeyB);
+DataTable itemsTable=settings.Tables.Add(AppStrings.NotesTableName);
 settings.Tables.Add(AppStrings.TextKeyC);
 settings.Tables.Add(AppStrings.TextKeyD);
 settings.Tables.Add(AppStrings.TextKeyE);
-DataTable optionsTable=settings.Tables.Add(AppStrings.TextKeyF);
-DataTable stateTable=settings.Tables.Add(AppStrings.TextKeyG);
+DataTable optionsTable=settings.Tables.Add(AppStrings.SettingsTableName);
+DataTable stateTable=settings.Tables.Add(AppStrings.AdminTableName);
 itemsTable.Columns.Add(StringTable.Get(-1404626793),typeof(string));
 itemsTable.Columns.Add(StringTable.Get(-1404626787),typeof(decimal));
 itemsTable.Columns.Add(StringTable.Get(-1404626766),typeof(int));
@@ -185,14 +185,14 @@ internal static void SeedDefaultRows(DataSet settings)
 int tableIndex;
 DataTable table;
 for(tableIndex=0;tableIndex<settings.Tables.Count;tableIndex++){table=settings.Tables[tableIndex];table.Rows.Clear();}
-DataTable optionsTable=settings.Tables[AppStrings.TextKeyF];
+DataTable optionsTable=settings.Tables[AppStrings.SettingsTableName];
 DataRow optionsRow=optionsTable.NewRow();
 string documentsPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 string folderPath=documentsPath;
 // Unlike LoadSettings, the folder path here does not end with a separator before the file name is
 // appended. This matches LoadSettings only if the file-name string supplies its own separator.
 if(!folderPath.EndsWith(StringTable.Get(-1404626162))){folderPath+=StringTable.Get(-1404626162);}
-folderPath+=AppStrings.TextKeyA;
+folderPath+=AppStrings.AppName;
 string filePath=folderPath+StringTable.Get(-1404626138);
 optionsRow[StringTable.Get(-1404625944)]=true;
 optionsRow[StringTable.Get(-1404626155)]=true;
@@ -202,7 +202,7 @@ optionsRow[StringTable.Get(-1404626109)]=true;
 optionsRow[StringTable.Get(-1404626061)]=folderPath;
 optionsRow[StringTable.Get(-1404626073)]=true;
 optionsTable.Rows.Add(optionsRow);
-DataTable stateTable=settings.Tables[AppStrings.TextKeyG];
+DataTable stateTable=settings.Tables[AppStrings.AdminTableName];
 DataRow stateRow=stateTable.NewRow();
 // The state row is left all-null; LoadSettings later fills its null value with -1000.
 stateTable.Rows.Add(stateRow);

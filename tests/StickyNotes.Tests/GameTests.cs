@@ -10,7 +10,7 @@ public class GameTests
 	MainForm OpenGame(int level)
 	{
 		MainForm form = new MainForm();
-		form.SetTitle(AppStrings.TextKeyA);
+		form.SetTitle(AppStrings.AppName);
 		form.SetLevel(level);
 		form.AddStarted(delegate { started++; });
 		return form;

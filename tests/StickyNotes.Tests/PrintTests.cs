@@ -20,12 +20,12 @@ public class PrintTests
 		settings.SetFooterCenter("FootCentre");
 		settings.SetFooterText("Page");
 		settings.SetAlignment(PrintFlag.Center);
-		settings.SetFooterMargin(AppStrings.ScaleFactor);
-		settings.SetHeaderRight(AppStrings.ScaleFactor);
-		settings.SetBottomSpacing(AppStrings.ScaleFactor);
-		settings.SetLeftMargin(AppStrings.ScaleFactor);
-		settings.SetHeaderMargin(AppStrings.ScaleFactor);
-		settings.SetPageMargins(new Margins(AppStrings.DefaultInterval, AppStrings.DefaultInterval, AppStrings.DefaultInterval, AppStrings.DefaultInterval));
+		settings.SetFooterMargin(AppStrings.PrintMargin);
+		settings.SetHeaderRight(AppStrings.PrintMargin);
+		settings.SetBottomSpacing(AppStrings.PrintMargin);
+		settings.SetLeftMargin(AppStrings.PrintMargin);
+		settings.SetHeaderMargin(AppStrings.PrintMargin);
+		settings.SetPageMargins(new Margins(AppStrings.PageMargin, AppStrings.PageMargin, AppStrings.PageMargin, AppStrings.PageMargin));
 		return settings;
 	}
 

@@ -46,12 +46,12 @@ public class TrayTests : IDisposable
 
 	DataTable Notes()
 	{
-		return ReadData().Tables[AppStrings.TextKeyB];
+		return ReadData().Tables[AppStrings.NotesTableName];
 	}
 
 	static DataRow Settings(DataSet data)
 	{
-		return data.Tables[AppStrings.TextKeyF].Rows[0];
+		return data.Tables[AppStrings.SettingsTableName].Rows[0];
 	}
 
 	DesktopNoteForm Note()
@@ -125,7 +125,7 @@ public class TrayTests : IDisposable
 		Start(() => icon = Ui.Field<NotifyIcon>(tray, "notifyIcon"),
 			() => Assert.True(File.Exists(DataFile())));
 		Assert.Equal("初めてのお使いの方はネコ本体を開いてね。", icon.BalloonTipText);
-		Assert.Equal(-1000, Convert.ToInt32(ReadData().Tables[AppStrings.TextKeyG].Rows[0]["K1404626486"]));
+		Assert.Equal(-1000, Convert.ToInt32(ReadData().Tables[AppStrings.AdminTableName].Rows[0]["K1404626486"]));
 	}
 
 	[Fact]
@@ -222,7 +222,7 @@ public class TrayTests : IDisposable
 				Ui.Wait(level == -999);
 			},
 			() => Open<MainForm>().Close());
-		Assert.Equal(level.ToString(), ReadData().Tables[AppStrings.TextKeyG].Rows[0]["K1404626486"].ToString());
+		Assert.Equal(level.ToString(), ReadData().Tables[AppStrings.AdminTableName].Rows[0]["K1404626486"].ToString());
 	}
 
 	[Fact]
