@@ -154,7 +154,7 @@ public sealed partial class AlignmentForm
 	/// <summary>
 	/// Sets the horizontal choice and ticks its button.
 	/// </summary>
-	internal void ec( HorizontalAlignment value )
+	internal void SetHorizontalAlignment( HorizontalAlignment value )
 	{
 		switch( value )
 		{
@@ -173,7 +173,7 @@ public sealed partial class AlignmentForm
 	/// <summary>
 	/// Sets the vertical choice and ticks its button.
 	/// </summary>
-	internal void ec( NoteFrame value )
+	internal void SetVerticalAlignment( NoteFrame value )
 	{
 		switch( value )
 		{
@@ -189,12 +189,12 @@ public sealed partial class AlignmentForm
 		}
 	}
 
-	internal HorizontalAlignment ec()
+	internal HorizontalAlignment GetHorizontalAlignment()
 	{
 		return horizontalAlignment;
 	}
 
-	internal NoteFrame anr()
+	internal NoteFrame GetVerticalAlignment()
 	{
 		return frame;
 	}

@@ -2324,16 +2324,14 @@ internal sealed class DesktopNoteForm : BaseForm
 			this.Visible = false;
 			this.Cursor = Cursors.WaitCursor;
 			dialog = new AlignmentForm();
-			dialog.ec( textAlignment );
-			dialog.ec( verticalAlignment );
+			dialog.SetHorizontalAlignment( textAlignment );
+			dialog.SetVerticalAlignment( verticalAlignment );
 			if( DialogResult.Cancel == dialog.ShowDialog( this ) )
 			{
 				return;
 			}
-			// These two ec calls are an overload pair, one for each alignment type; this
-			// no-argument ec returns the horizontal value and anr returns the vertical one.
-			textAlignment = dialog.ec();
-			verticalAlignment = dialog.anr();
+			textAlignment = dialog.GetHorizontalAlignment();
+			verticalAlignment = dialog.GetVerticalAlignment();
 			this.Refresh();
 		}
 		catch( System.Exception exp )

@@ -68,8 +68,8 @@ public class DialogTests
 	public void AlignmentFormRoundTripsBothChoices()
 	{
 		AlignmentForm dialog = new AlignmentForm();
-		dialog.ec(HorizontalAlignment.Right);
-		dialog.ec(NoteFrame.Bottom);
+		dialog.SetHorizontalAlignment(HorizontalAlignment.Right);
+		dialog.SetVerticalAlignment(NoteFrame.Bottom);
 		Label sample = Ui.Field<Label>(dialog, "labelSample");
 		Assert.Equal(System.Drawing.ContentAlignment.BottomRight, sample.TextAlign);
 		Assert.True(Ui.Field<RadioButton>(dialog, "radioButton3").Checked);
@@ -81,8 +81,8 @@ public class DialogTests
 			() => Ui.Field<RadioButton>(dialog, "radioButton5").PerformClick(),
 			() => Ui.Click(dialog, "OkButton"));
 		Assert.Equal(DialogResult.OK, result);
-		Assert.Equal(HorizontalAlignment.Center, dialog.ec());
-		Assert.Equal(NoteFrame.Middle, dialog.anr());
+		Assert.Equal(HorizontalAlignment.Center, dialog.GetHorizontalAlignment());
+		Assert.Equal(NoteFrame.Middle, dialog.GetVerticalAlignment());
 		Assert.Equal(System.Drawing.ContentAlignment.MiddleCenter, sample.TextAlign);
 	}
 
