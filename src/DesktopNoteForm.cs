@@ -2996,69 +2996,69 @@ internal sealed class DesktopNoteForm : BaseForm
 		dropAccepted = false;
 		droppedItems = null;
 
-		object data1 = e.Data.GetData( DataFormats.Text );
-		object data2 = e.Data.GetData( DataFormats.FileDrop );
+		object textData = e.Data.GetData( DataFormats.Text );
+		object fileData = e.Data.GetData( DataFormats.FileDrop );
 
 		// Every dropped line and path is cut to AppStrings.MaxShortValue characters.
 		int max = AppStrings.MaxShortValue;
 
 		// テキスト
-		if( data1 != null )
+		if( textData != null )
 		{
-			string file_n = data1.ToString();
-			file_n = file_n.Replace( StringTable.amo( -1404629192 ), "\n" );
-			file_n = file_n.Replace( '\r', '\n' );
-			string[] lines = Regex.Split( file_n, "\n" );
+			string text = textData.ToString();
+			text = text.Replace( StringTable.amo( -1404629192 ), "\n" );
+			text = text.Replace( '\r', '\n' );
+			string[] lines = Regex.Split( text, "\n" );
 
 			System.Collections.ArrayList field_list = new System.Collections.ArrayList();
-			for( int buff_cnt = 0; buff_cnt < lines.Length; buff_cnt++ )
+			for( int lineIndex = 0; lineIndex < lines.Length; lineIndex++ )
 			{
-				string file = lines[buff_cnt];
+				string line = lines[lineIndex];
 				// Blank lines are skipped, so text with only whitespace gives an empty list but is
 				// still accepted; DragDrop then shows no picker.
-				if( file.Trim().Length == 0 )
+				if( line.Trim().Length == 0 )
 				{
 					continue;
 				}
 
 				// タブ区切り
-				string[] req = Regex.Split( file, "\t" );
-				int cnt = req.Length;
+				string[] fields = Regex.Split( line, "\t" );
+				int cnt = fields.Length;
 				// For a tab-separated line only the first two fields are kept and joined with a
 				// format string; any later fields are dropped.
 				if( 1 < cnt )
 				{
-					string idx = req[0];
-					idx = idx.Trim();
-					idx = idx.Replace( StringTable.amo( -1404629192 ), string.Empty );
-					idx = idx.Replace( StringTable.amo( -1404623728 ), string.Empty );
-					idx = idx.Replace( "\n", string.Empty );
-					idx = idx.Replace( "\t", string.Empty );
-					int idx_len = idx.Length;
-					if( max < idx_len )
+					string first = fields[0];
+					first = first.Trim();
+					first = first.Replace( StringTable.amo( -1404629192 ), string.Empty );
+					first = first.Replace( StringTable.amo( -1404623728 ), string.Empty );
+					first = first.Replace( "\n", string.Empty );
+					first = first.Replace( "\t", string.Empty );
+					int firstLength = first.Length;
+					if( max < firstLength )
 					{
-						idx_len = max;
+						firstLength = max;
 					}
-					idx = idx.Substring( 0, idx_len );
+					first = first.Substring( 0, firstLength );
 
-					string length = req[1];
-					length = length.Trim();
-					length = length.Replace( StringTable.amo( -1404629192 ), string.Empty );
-					length = length.Replace( StringTable.amo( -1404623728 ), string.Empty );
-					length = length.Replace( "\n", string.Empty );
-					length = length.Replace( "\t", string.Empty );
-					int len_len = length.Length;
-					if( max < len_len )
+					string second = fields[1];
+					second = second.Trim();
+					second = second.Replace( StringTable.amo( -1404629192 ), string.Empty );
+					second = second.Replace( StringTable.amo( -1404623728 ), string.Empty );
+					second = second.Replace( "\n", string.Empty );
+					second = second.Replace( "\t", string.Empty );
+					int secondLength = second.Length;
+					if( max < secondLength )
 					{
-						len_len = max;
+						secondLength = max;
 					}
-					length = length.Substring( 0, len_len );
+					second = second.Substring( 0, secondLength );
 
-					file = string.Format( StringTable.amo( -1404623720 ), idx, length );
+					line = string.Format( StringTable.amo( -1404623720 ), first, second );
 				}
 				else
 				{
-					string value = req[0];
+					string value = fields[0];
 					value = value.Trim();
 					value = value.Replace( StringTable.amo( -1404629192 ), string.Empty );
 					value = value.Replace( StringTable.amo( -1404623728 ), string.Empty );
@@ -3070,10 +3070,10 @@ internal sealed class DesktopNoteForm : BaseForm
 						value_len = max;
 					}
 					value = value.Substring( 0, value_len );
-					file = value;
+					line = value;
 				}
 
-				field_list.Add( file );
+				field_list.Add( line );
 			}
 			field_list.TrimToSize();
 
@@ -3082,13 +3082,13 @@ internal sealed class DesktopNoteForm : BaseForm
 		}
 
 		// ファイル
-		if( data2 != null )
+		if( fileData != null )
 		{
-			Type t = data2.GetType();
+			Type t = fileData.GetType();
 			if( t == typeof( string[] ) )
 			{
 				System.Collections.ArrayList field_list = new System.Collections.ArrayList();
-				foreach( string file in ( data2 as string[] ) )
+				foreach( string file in ( fileData as string[] ) )
 				{
 					string value = file;
 					int value_len = value.Length;

@@ -43,9 +43,9 @@ public sealed partial class DoubleBufferedPanel
 	/// <summary>
 	/// The difficulty of the drops that are added from now on.
 	/// </summary>
-	internal void SetCurrentPiece( Difficulty value )
+	internal void SetDifficulty( Difficulty value )
 	{
-		style = value;
+		difficulty = value;
 	}
 
 	/// <summary>
@@ -121,7 +121,7 @@ public sealed partial class DoubleBufferedPanel
 		Drop drop = new Drop();
 		drop.SetStatus( (ItemKind)RandomHelper.NextRandom( Enum.GetValues( typeof( ItemKind ) ).Length ) );
 		// The rise per move grows with the difficulty.
-		drop.SetStep( drop.GetStep() * ( (int)style + 1 ) );
+		drop.SetStep( drop.GetStep() * ( (int)difficulty + 1 ) );
 		drop.Left = RandomHelper.NextRandom( Math.Max( 1, Width - drop.Width ) );
 		drop.Top = Height;
 		drop.AddPressed( new EventHandler( Drop_Pressed ) );

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 public sealed partial class DoubleBufferedPanel : Panel
 {
 	private System.ComponentModel.IContainer components;
-	private Difficulty style;
+	private Difficulty difficulty;
 
 	public DoubleBufferedPanel()
 	{
@@ -18,7 +18,7 @@ public sealed partial class DoubleBufferedPanel : Panel
 		InitializeComponent();
 		#endregion
 
-		style = Difficulty.Grid;
+		difficulty = Difficulty.Grid;
 	}
 
     protected override void Dispose(bool disposing)

@@ -36,10 +36,10 @@ public sealed class EditorForm : DialogBaseForm
 	private ToolStripMenuItem selectDateAndTimeMenuItem;
 	private Label label1;
 	private TextBox m_DateAndTimeFormatTextBox;
-	private TextBox m_IndentStrText;
+	private TextBox m_PathText;
 	private Label label2;
 	private Button m_BrowseButton;
-	private Button m_IndentBrowseButton;
+	private Button m_FolderBrowseButton;
 	private Button m_OptionButton;
 	private ToolTip toolTip;
 	private ToolStripSeparator toolStripSeparator1;
@@ -78,13 +78,13 @@ public sealed class EditorForm : DialogBaseForm
 	{
 		// Reads the live path box, including a path typed by hand rather than picked with a browse
 		// button.
-		_path = m_IndentStrText.Text;
+		_path = m_PathText.Text;
 		return _path;
 	}
 	internal void SetPath( string value )
 	{
 		_path = value;
-		m_IndentStrText.Text = _path;
+		m_PathText.Text = _path;
 	}
 	internal DesktopNoteForm GetAnchorWindow()
 	{
@@ -123,9 +123,9 @@ public sealed class EditorForm : DialogBaseForm
 		m_EdContent.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, GraphicsUnit.Point, ((Byte)(128)));
 		m_DateAndTimeFormatTextBox.Font = m_EdContent.Font;
 		
-		m_IndentStrText.Font = m_EdContent.Font;
-		m_IndentStrText.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-		m_IndentStrText.AutoCompleteSource = AutoCompleteSource.AllSystemSources;
+		m_PathText.Font = m_EdContent.Font;
+		m_PathText.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+		m_PathText.AutoCompleteSource = AutoCompleteSource.AllSystemSources;
 		m_EdContent.ContextMenuStrip = m_ContextMenuForEditor;
 		
 		toolTip.InitialDelay = 100;
@@ -177,7 +177,7 @@ public sealed class EditorForm : DialogBaseForm
 		try
 		{
 			this.Cursor = Cursors.WaitCursor;
-			string curPath = m_IndentStrText.Text;
+			string curPath = m_PathText.Text;
 			
 			// set dialog configs
 			OpenFileDialog dlg = new OpenFileDialog();
@@ -210,7 +210,7 @@ public sealed class EditorForm : DialogBaseForm
 				return;
 			
 			// put resultant path
-			m_IndentStrText.Text = dlg.FileName;
+			m_PathText.Text = dlg.FileName;
 		}
 		catch( Exception exception )
 		{
@@ -223,12 +223,12 @@ public sealed class EditorForm : DialogBaseForm
 	}
 
 	// folder browse button
-	void m_IndentBrowseButton_Click( object sender, EventArgs e )
+	void m_FolderBrowseButton_Click( object sender, EventArgs e )
 	{
 		try
 		{
 			this.Cursor = Cursors.WaitCursor;
-			string curPath = m_IndentStrText.Text;
+			string curPath = m_PathText.Text;
 			
 			// set dialog configs
 			FolderBrowserDialog dlg = new FolderBrowserDialog();
@@ -245,7 +245,7 @@ public sealed class EditorForm : DialogBaseForm
 				return;
 			
 			// put resultant path
-			m_IndentStrText.Text = dlg.SelectedPath;
+			m_PathText.Text = dlg.SelectedPath;
 		}
 		catch( Exception exception )
 		{
@@ -564,13 +564,13 @@ public sealed class EditorForm : DialogBaseForm
 	{
 		buf = string.Empty;
 		
-		using( DateFormatForm dlg2 = new DateFormatForm() )
+		using( DateFormatForm dlg = new DateFormatForm() )
 		{
-			dlg2.SetSelectedDate( now );
-			dlg2.StartPosition = FormStartPosition.CenterParent;
-			if( DialogResult.Cancel == dlg2.ShowDialog(this) )
+			dlg.SetSelectedDate( now );
+			dlg.StartPosition = FormStartPosition.CenterParent;
+			if( DialogResult.Cancel == dlg.ShowDialog(this) )
 				return false;
-			buf = dlg2.GetSelectedText();
+			buf = dlg.GetSelectedText();
 		}
 		
 		return true;
@@ -590,7 +590,7 @@ public sealed class EditorForm : DialogBaseForm
 		// goes to the centre footer.
 		_printSettings.SetHeaderText( m_EdContent.Text );
 		_printSettings.SetHeaderLeft( m_DateAndTimeFormatTextBox.Text );
-		_printSettings.SetFooterCenter( m_IndentStrText.Text );
+		_printSettings.SetFooterCenter( m_PathText.Text );
 		_printSettings.SetFooterText( "Page" );
 		_printSettings.SetAlignment( PrintFlag.Default );
 		_printSettings.SetFooterMargin( AppStrings.PrintMargin );
@@ -641,10 +641,10 @@ public sealed class EditorForm : DialogBaseForm
 		this.toolTip = new System.Windows.Forms.ToolTip(this.components);
 		this.label1 = new System.Windows.Forms.Label();
 		this.m_DateAndTimeFormatTextBox = new System.Windows.Forms.TextBox();
-		this.m_IndentStrText = new System.Windows.Forms.TextBox();
+		this.m_PathText = new System.Windows.Forms.TextBox();
 		this.label2 = new System.Windows.Forms.Label();
 		this.m_BrowseButton = new System.Windows.Forms.Button();
-		this.m_IndentBrowseButton = new System.Windows.Forms.Button();
+		this.m_FolderBrowseButton = new System.Windows.Forms.Button();
 		this.m_OptionButton = new System.Windows.Forms.Button();
 		this.m_ContextMenuForEditor.SuspendLayout();
 		this.SuspendLayout();
@@ -838,14 +838,14 @@ public sealed class EditorForm : DialogBaseForm
 		this.m_DateAndTimeFormatTextBox.Size = new System.Drawing.Size(446, 19);
 		this.m_DateAndTimeFormatTextBox.TabIndex = 1;
 		// 
-		// m_IndentStrText
+		// m_PathText
 		// 
-		this.m_IndentStrText.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
+		this.m_PathText.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
         | System.Windows.Forms.AnchorStyles.Right)));
-		this.m_IndentStrText.Location = new System.Drawing.Point(8, 332);
-		this.m_IndentStrText.Name = "m_IndentStrText";
-		this.m_IndentStrText.Size = new System.Drawing.Size(446, 19);
-		this.m_IndentStrText.TabIndex = 5;
+		this.m_PathText.Location = new System.Drawing.Point(8, 332);
+		this.m_PathText.Name = "m_PathText";
+		this.m_PathText.Size = new System.Drawing.Size(446, 19);
+		this.m_PathText.TabIndex = 5;
 		// 
 		// label2
 		// 
@@ -868,16 +868,16 @@ public sealed class EditorForm : DialogBaseForm
 		this.m_BrowseButton.UseVisualStyleBackColor = true;
 		this.m_BrowseButton.Click += new System.EventHandler(this.m_BrowseButton_Click);
 		// 
-		// m_IndentBrowseButton
+		// m_FolderBrowseButton
 		// 
-		this.m_IndentBrowseButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-		this.m_IndentBrowseButton.Location = new System.Drawing.Point(146, 356);
-		this.m_IndentBrowseButton.Name = "m_IndentBrowseButton";
-		this.m_IndentBrowseButton.Size = new System.Drawing.Size(124, 28);
-		this.m_IndentBrowseButton.TabIndex = 7;
-		this.m_IndentBrowseButton.Text = "Folder Browse";
-		this.m_IndentBrowseButton.UseVisualStyleBackColor = true;
-		this.m_IndentBrowseButton.Click += new System.EventHandler(this.m_IndentBrowseButton_Click);
+		this.m_FolderBrowseButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+		this.m_FolderBrowseButton.Location = new System.Drawing.Point(146, 356);
+		this.m_FolderBrowseButton.Name = "m_FolderBrowseButton";
+		this.m_FolderBrowseButton.Size = new System.Drawing.Size(124, 28);
+		this.m_FolderBrowseButton.TabIndex = 7;
+		this.m_FolderBrowseButton.Text = "Folder Browse";
+		this.m_FolderBrowseButton.UseVisualStyleBackColor = true;
+		this.m_FolderBrowseButton.Click += new System.EventHandler(this.m_FolderBrowseButton_Click);
 		// 
 		// m_OptionButton
 		// 
@@ -896,9 +896,9 @@ public sealed class EditorForm : DialogBaseForm
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 		this.ClientSize = new System.Drawing.Size(462, 436);
 		this.Controls.Add(this.m_OptionButton);
-		this.Controls.Add(this.m_IndentBrowseButton);
+		this.Controls.Add(this.m_FolderBrowseButton);
 		this.Controls.Add(this.m_BrowseButton);
-		this.Controls.Add(this.m_IndentStrText);
+		this.Controls.Add(this.m_PathText);
 		this.Controls.Add(this.label2);
 		this.Controls.Add(this.m_DateAndTimeFormatTextBox);
 		this.Controls.Add(this.label1);
@@ -916,9 +916,9 @@ public sealed class EditorForm : DialogBaseForm
 		this.Controls.SetChildIndex(this.label1, 0);
 		this.Controls.SetChildIndex(this.m_DateAndTimeFormatTextBox, 0);
 		this.Controls.SetChildIndex(this.label2, 0);
-		this.Controls.SetChildIndex(this.m_IndentStrText, 0);
+		this.Controls.SetChildIndex(this.m_PathText, 0);
 		this.Controls.SetChildIndex(this.m_BrowseButton, 0);
-		this.Controls.SetChildIndex(this.m_IndentBrowseButton, 0);
+		this.Controls.SetChildIndex(this.m_FolderBrowseButton, 0);
 		this.Controls.SetChildIndex(this.m_OptionButton, 0);
 		this.m_ContextMenuForEditor.ResumeLayout(false);
 		this.ResumeLayout(false);

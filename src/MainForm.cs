@@ -15,7 +15,7 @@ public sealed class MainForm
 	private System.Windows.Forms.ToolStripMenuItem UxMenuNew;
 	private System.Windows.Forms.ToolStripMenuItem UxMenuEnd;
 	private System.Windows.Forms.ToolStripMenuItem UxMenuLevel;
-	private DoubleBufferedPanel UxFoo;
+	private DoubleBufferedPanel UxBoard;
 	private System.Windows.Forms.ToolStripSeparator UxHline;
 
 	private System.Windows.Forms.ToolStripMenuItem UxMenuLvEasy;
@@ -27,7 +27,7 @@ public sealed class MainForm
 	private System.Windows.Forms.ToolStripMenuItem UxMenuVolSet;
 	
 	/// <summary>
-	/// Multicast delegate kept by AddStarted and RemoveStarted and raised whenever the board
+	/// Multicast delegate kept by AddCompleted and RemoveCompleted and raised whenever the board
 	/// reports completion.
 	/// </summary>
 	private System.EventHandler UcEvent;			// 終了時イベントハンドラ
@@ -70,7 +70,7 @@ public sealed class MainForm
 		
 		//--- イベントハンドラを登録する ---//
 		
-		UxFoo.AddCompletedHandler( new EventHandler( UxNotifyCntChange ) );
+		UxBoard.AddCompletedHandler( new EventHandler( UxNotifyCntChange ) );
 	}
 
 	//=================================================
@@ -104,7 +104,7 @@ public sealed class MainForm
 		this.UxMenuLvSuper = new System.Windows.Forms.ToolStripMenuItem ();
 		this.UxMenuVolume = new System.Windows.Forms.ToolStripMenuItem ();
 		this.UxMenuVolSet = new System.Windows.Forms.ToolStripMenuItem ();
-		this.UxFoo = new DoubleBufferedPanel ();
+		this.UxBoard = new DoubleBufferedPanel ();
 		this.UxMenuMain.SuspendLayout ();
 		this.SuspendLayout ();
 		// 
@@ -198,18 +198,18 @@ public sealed class MainForm
 		// 
 		// Foosenshi
 		// 
-		this.UxFoo.BackColor = System.Drawing.Color.FromArgb (((int)(((byte)(236)))), ((int)(((byte)(236)))), ((int)(((byte)(255)))));
-		this.UxFoo.Location = new System.Drawing.Point (0, 28);
-		this.UxFoo.Name = "Foosenshi";
-		this.UxFoo.Size = new System.Drawing.Size (594, 438);
-		this.UxFoo.TabIndex = 1;
+		this.UxBoard.BackColor = System.Drawing.Color.FromArgb (((int)(((byte)(236)))), ((int)(((byte)(236)))), ((int)(((byte)(255)))));
+		this.UxBoard.Location = new System.Drawing.Point (0, 28);
+		this.UxBoard.Name = "Foosenshi";
+		this.UxBoard.Size = new System.Drawing.Size (594, 438);
+		this.UxBoard.TabIndex = 1;
 		// 
 		// MainForm
 		// 
 		this.AutoScaleDimensions = new System.Drawing.SizeF (6F, 12F);
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 		this.ClientSize = new System.Drawing.Size (594, 466);
-		this.Controls.Add (this.UxFoo);
+		this.Controls.Add (this.UxBoard);
 		this.Controls.Add (this.UxMenuMain);
 		this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 		this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -226,13 +226,13 @@ public sealed class MainForm
 	//=================================================
 	// イベントハンドラの制御
 	//=================================================
-	internal void AddStarted( EventHandler Vh_UcEvent )
+	internal void AddCompleted( EventHandler Vh_UcEvent )
 	{
 		// Combine with a null current value just returns the new handler, so the first
 		// registration needs no special case.
 		UcEvent = (EventHandler)Delegate.Combine( UcEvent, Vh_UcEvent );
 	}
-	internal void RemoveStarted( EventHandler Vh_UcEvent )
+	internal void RemoveCompleted( EventHandler Vh_UcEvent )
 	{
 		// Removing a handler that was never added leaves the list unchanged; removing the last one
 		// makes it null again.
@@ -272,14 +272,14 @@ public sealed class MainForm
 	{
 		// Reads the level back from the board each time, so the cached field is refreshed here
 		// rather than trusted.
-		UiLevel = UxFoo.GetLevel();
+		UiLevel = UxBoard.GetLevel();
 		return UiLevel;
 	}
 	internal void SetLevel( int Vu_UiLevel )
 	{
 		UiLevel = Vu_UiLevel;
 		// Passes the number on unchecked; any range rules belong to the board.
-		UxFoo.SetLevel( UiLevel );
+		UxBoard.SetLevel( UiLevel );
 	}
 
 	//=================================================
@@ -338,13 +338,13 @@ public sealed class MainForm
 		switch( e.KeyCode )
 		{
 		case Keys.Z:
-			UxFoo.CollectItemsAction();
+			UxBoard.CollectItemsAction();
 			break;
 		case Keys.X:
-			UxFoo.ReleaseItemsAction();
+			UxBoard.ReleaseItemsAction();
 			break;
 		case Keys.C:
-			UxFoo.ShieldItemsAction();
+			UxBoard.ShieldItemsAction();
 			break;
 		}
 	}
@@ -377,7 +377,7 @@ public sealed class MainForm
 	private void UxMenuClickEnd(Object sender, EventArgs e)
 	{
 		// The board is cleared before Close, and a cancelled close would leave the board empty.
-		UxFoo.ClearBoard();
+		UxBoard.ClearBoard();
 		Close();
 	}
 
@@ -401,19 +401,19 @@ public sealed class MainForm
 		
 		//--- 開始 ---//
 
-		UxFoo.ClearBoard();			// 盤面クリア
-		UxFoo.Restart();			// 再開始
+		UxBoard.ClearBoard();			// 盤面クリア
+		UxBoard.Restart();			// 再開始
 		
 	}
 
 	//=================================================
 	// 難度メニューを変更する場合の処理
 	//=================================================
-	private void UxSetChangeLevel( Difficulty VC_UcIndex )
+	private void UxSetChangeLevel( Difficulty VC_UcDifficulty )
 	{
 		// The board is updated before the menu checks, so a throw here leaves the old check mark
 		// in place.
-		UxFoo.SetCurrentPiece( VC_UcIndex );
+		UxBoard.SetDifficulty( VC_UcDifficulty );
 		
 		// All four checks are cleared first so exactly one remains set for the known levels.
 		UxMenuLvEasy.Checked		= false;
@@ -422,7 +422,7 @@ public sealed class MainForm
 		UxMenuLvSuper.Checked		= false;
 		
 		// A value outside the four levels leaves every level item unchecked.
-		switch( VC_UcIndex )
+		switch( VC_UcDifficulty )
 		{
 		case Difficulty.Easy:
 			UxMenuLvEasy.Checked = true;

@@ -82,45 +82,45 @@ public sealed partial class NoteTrayForm : BaseForm
 
 	private void adminToolStripMenuItem_Click(object sender, System.EventArgs e)
 	{
-		MainForm mau = new MainForm();
+		MainForm mmainForm = new MainForm();
 		try
 		{
-			mau.SetTitle(AppStrings.AppName);
-			mau.SetLevel(this.adminLevel);
-			mau.AddStarted(new EventHandler(this.mainForm_Started));
+			mmainForm.SetTitle(AppStrings.AppName);
+			mmainForm.SetLevel(this.adminLevel);
+			mmainForm.AddCompleted(new EventHandler(this.mainForm_Completed));
 			// The menu item stays off while the modal admin dialog is open, so it cannot be opened
 			// a second time.
 			this.adminToolStripMenuItem.Enabled = false;
-			mau.ShowDialog(this);
-			this.adminLevel = mau.GetLevel();
+			mmainForm.ShowDialog(this);
+			this.adminLevel = mmainForm.GetLevel();
 			this.adminToolStripMenuItem.Enabled = true;
 		}
 		finally
 		{
-			((IDisposable)mau).Dispose();
+			((IDisposable)mmainForm).Dispose();
 		}
 	}
 
 	/// <summary>
 	/// Stores the level from the admin dialog in row 0 of the admin table as soon as the dialog
-	/// reports it started.
+	/// reports a completed round.
 	/// </summary>
-	private void mainForm_Started(object sender, System.EventArgs e)
+	private void mainForm_Completed(object sender, System.EventArgs e)
 	{
-		MainForm mau = (MainForm)sender;
-		this.adminLevel = mau.GetLevel();
+		MainForm mmainForm = (MainForm)sender;
+		this.adminLevel = mmainForm.GetLevel();
 		DataRow mdr = this.adminTable.Rows[0];
 		mdr[StringTable.Get(-1404626486)] = this.adminLevel;
 	}
 
 	/// <summary>
-	/// flag2 stays false if loading throws, but flag is false then too, so the balloon only appears
-	/// after a successful load of a new file.
+	/// fileExisted stays false if loading throws, but loaded is false then too, so the balloon only
+	/// appears after a successful load of a new file.
 	/// </summary>
 	private void NoteTrayForm_Load(object sender, System.EventArgs e)
 	{
-		bool flag = true;
-		bool flag2 = false;
+		bool loaded = true;
+		bool fileExisted = false;
 		try
 		{
 			if (DesignMode)
@@ -129,12 +129,12 @@ public sealed partial class NoteTrayForm : BaseForm
 			}
 			this.loadFailed = false;
 			Text = AppStrings.AppName;
-			flag2 = this.LoadData();
+			fileExisted = this.LoadData();
 			this.RestoreNotes();
 		}
 		catch (Exception ex)
 		{
-			flag = false;
+			loaded = false;
 			// Marks the failure so FormClosing skips saving. This keeps the possibly empty
 			// in-memory state from replacing the data file.
 			this.loadFailed = true;
@@ -144,10 +144,10 @@ public sealed partial class NoteTrayForm : BaseForm
 		}
 		finally
 		{
-			if (flag)
+			if (loaded)
 			{
 				notifyIcon.Visible = true;
-				if (!flag2)
+				if (!fileExisted)
 				{
 					notifyIcon.BalloonTipTitle = AppStrings.AppName + "のご案内";
 					notifyIcon.BalloonTipText = "初めてのお使いの方はネコ本体を開いてね。";
@@ -188,10 +188,9 @@ public sealed partial class NoteTrayForm : BaseForm
 
 	private void NoteTrayForm_EnabledChanged(object sender, System.EventArgs e)
 	{
-		bool efn = Enabled;
 		try
 		{
-			SetMenusEnabled(efn);
+			SetMenusEnabled(Enabled);
 		}
 		catch
 		{
@@ -231,11 +230,11 @@ public sealed partial class NoteTrayForm : BaseForm
 	/// </summary>
 	private void note_Dismissed(object sender, System.EventArgs e)
 	{
-		DesktopNoteForm mj = (DesktopNoteForm)sender;
-		string mtext = mj.GetTag();
+		DesktopNoteForm mmemo = (DesktopNoteForm)sender;
+		string mtext = mmemo.GetTag();
 		this.GetNextSequence(mtext, false);
-		notes.Remove(mj);
-		notes.Add(mj);
+		notes.Remove(mmemo);
+		notes.Add(mmemo);
 		notes.TrimToSize();
 	}
 
@@ -600,14 +599,14 @@ public sealed partial class NoteTrayForm : BaseForm
 		}
 		// The backup folder defaults to a folder named after the app under the user's documents
 		// folder. The "BackupPath" setting overrides it.
-		string mstartMenuFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-		if (!mstartMenuFolder.EndsWith("\\"))
+		string mdocumentsFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+		if (!mdocumentsFolder.EndsWith("\\"))
 		{
-			mstartMenuFolder += "\\";
+			mdocumentsFolder += "\\";
 		}
-		mstartMenuFolder += AppStrings.AppName;
+		mdocumentsFolder += AppStrings.AppName;
 		bool myakinMappou = this.GetSetting(StringTable.Get(-1404626109), true);
-		string mfolder = this.GetSetting(StringTable.Get(-1404626061), mstartMenuFolder);
+		string mfolder = this.GetSetting(StringTable.Get(-1404626061), mdocumentsFolder);
 		if (!mfolder.EndsWith("\\"))
 		{
 			mfolder += "\\";
@@ -628,7 +627,7 @@ public sealed partial class NoteTrayForm : BaseForm
 			{
 				try
 				{
-					mfolder = mstartMenuFolder;
+					mfolder = mdocumentsFolder;
 					if (!Directory.Exists(mfolder))
 					{
 						Directory.CreateDirectory(mfolder);
@@ -678,12 +677,12 @@ public sealed partial class NoteTrayForm : BaseForm
 				return false;
 			}
 			string mtext = mafUI.GetTitle();
-			string mexampleText = mafUI.GetBody();
-			string mexampleFolderText = mafUI.GetPath();
+			string mbody = mafUI.GetBody();
+			string mpath = mafUI.GetPath();
 			mfontAndColorAndCoordinatesOfMemoAndAlignment = mafUI.GetPreviewWindow();
 			fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("creationtime", mtext);
-			fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("modifiedtime", mexampleText);
-			fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("deadline", mexampleFolderText);
+			fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("modifiedtime", mbody);
+			fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("deadline", mpath);
 			try
 			{
 				if (mfontAndColorAndCoordinatesOfMemoAndAlignment != null)
@@ -760,12 +759,12 @@ public sealed partial class NoteTrayForm : BaseForm
 				return false;
 			}
 			string mtext = mafUI.GetTitle();
-			string mexampleText = mafUI.GetBody();
-			string mexampleFolderText = mafUI.GetPath();
+			string mbody = mafUI.GetBody();
+			string mpath = mafUI.GetPath();
 			mfontAndColorAndCoordinatesOfMemoAndAlignment = mafUI.GetPreviewWindow();
 			fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("creationtime", mtext);
-			fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("modifiedtime", mexampleText);
-			fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("deadline", mexampleFolderText);
+			fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("modifiedtime", mbody);
+			fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("deadline", mpath);
 			try
 			{
 				if (mfontAndColorAndCoordinatesOfMemoAndAlignment != null)
@@ -977,7 +976,7 @@ public sealed partial class NoteTrayForm : BaseForm
 	/// Appends one tagged block per deletion, creating the folder if needed. Any failure returns
 	/// false, and the caller shows that.
 	/// </summary>
-	private bool AppendHistory(string filepath, string functionnm, string parameter, string errormessage)
+	private bool AppendHistory(string filepath, string bodyText, string headingText, string linkText)
 	{
 		FileInfo mfi;
 		string mdirectory;
@@ -996,13 +995,13 @@ public sealed partial class NoteTrayForm : BaseForm
 			mtext += "\r\n" + DateTime.Now.ToString(AppStrings.HistoryTimeFormat);
 			mtext += "\r\n";
 			mtext += "<functionnm>";
-			mtext += "\r\n" + functionnm;
+			mtext += "\r\n" + bodyText;
 			mtext += "\r\n";
 			mtext += "<parameter>";
-			mtext += "\r\n" + parameter;
+			mtext += "\r\n" + headingText;
 			mtext += "\r\n";
 			mtext += "<errormessage>";
-			mtext += "\r\n" + errormessage;
+			mtext += "\r\n" + linkText;
 			mtext += "<error>";
 			mtext += "\r\n";
 			File.AppendAllText(filepath, mtext, Encoding.GetEncoding(932));
@@ -1019,7 +1018,7 @@ public sealed partial class NoteTrayForm : BaseForm
 	/// Only one settings dialog is shown at a time. If it is already visible, it only gets focus.
 	/// Cancel leaves the stored row unchanged.
 	/// </summary>
-	private void ShowSettings(bool withTheChange)
+	private void ShowSettings(bool saveChanges)
 	{
 		bool mnotifyIconContextMenuStripEnabled = contextMenuStrip.Enabled;
 		try
@@ -1077,7 +1076,7 @@ public sealed partial class NoteTrayForm : BaseForm
 				DesktopNoteForm mmemo = (DesktopNoteForm)this.notes[i];
 				mmemo.SetBalloonEnabled(settingsForm.IsCompressed());
 			}
-			if (withTheChange)
+			if (saveChanges)
 			{
 				this.SaveChanges();
 			}
@@ -1100,7 +1099,7 @@ public sealed partial class NoteTrayForm : BaseForm
 	/// With no settings table, or no row in it, a fresh table with default rows takes its place, so
 	/// row 0 always exists for the read below.
 	/// </summary>
-	private object GetSetting(string colunmName)
+	private object GetSetting(string columnName)
 	{
 		bool mmakeNewDataRow = false;
 		if (settingsTable == null)
@@ -1118,16 +1117,16 @@ public sealed partial class NoteTrayForm : BaseForm
 			settingsTable = mdataSet.Tables[AppStrings.SettingsTableName].Copy();
 		}
 		DataRow mdr = settingsTable.Rows[0];
-		return mdr[colunmName];
+		return mdr[columnName];
 	}
 
-	private string GetSetting(string colunmName, string ifNull)
+	private string GetSetting(string columnName, string ifNull)
 	{
 		string mr = ifNull;
-		object messageLog = GetSetting(colunmName);
-		if ((messageLog != null) && (messageLog != DBNull.Value))
+		object mvalue = GetSetting(columnName);
+		if ((mvalue != null) && (mvalue != DBNull.Value))
 		{
-			mr = messageLog.ToString();
+			mr = mvalue.ToString();
 		}
 		return mr;
 	}
@@ -1136,13 +1135,13 @@ public sealed partial class NoteTrayForm : BaseForm
 	/// An empty value gives the default. bool.TryParse sets the result to false on an unparseable
 	/// text, so such a value reads as false, not as the default.
 	/// </summary>
-	private bool GetSetting(string colunmName, bool ifNull)
+	private bool GetSetting(string columnName, bool ifNull)
 	{
 		bool mr = ifNull;
-		string messageLog = GetSetting(colunmName, string.Empty);
-		if (0 < messageLog.Length)
+		string mvalue = GetSetting(columnName, string.Empty);
+		if (0 < mvalue.Length)
 		{
-			bool.TryParse(messageLog, out mr);
+			bool.TryParse(mvalue, out mr);
 		}
 		return mr;
 	}
@@ -1429,10 +1428,10 @@ public sealed partial class NoteTrayForm : BaseForm
 		if (myakinMappou)
 		{
 			string mtext = memo.GetBodyText();
-			string mexampleText = memo.GetHeadingText();
-			string mexampleFolderText = memo.GetLinkText();
+			string mheadingText = memo.GetHeadingText();
+			string mlinkText = memo.GetLinkText();
 			string mdirectory = this.GetSetting(StringTable.Get(-1404626131), string.Empty);
-			if (!this.AppendHistory(mdirectory, mtext, mexampleText, mexampleFolderText))
+			if (!this.AppendHistory(mdirectory, mtext, mheadingText, mlinkText))
 			{
 				AppHelpers.ShowError(this, "他のプログラムで使用中のため、履歴が保存できませんでした。");
 				return false;
@@ -1465,14 +1464,14 @@ public sealed partial class NoteTrayForm : BaseForm
 		this.SaveChanges();
 	}
 
-	internal void SetNoteLayer(DesktopNoteForm memo, NoteLayer autoSaveSetting)
+	internal void SetNoteLayer(DesktopNoteForm memo, NoteLayer layer)
 	{
 		string mtextKey = memo.GetTag();
 		string mfilter = string.Format(StringTable.Get(-1404626793) + " LIKE '{0}'", EscapeLikeValue(mtextKey));
 		DataRow[] mdra = notesTable.Select(mfilter);
 		foreach (DataRow mdr in mdra)
 		{
-			mdr[StringTable.Get(-1404626477)] = (int)autoSaveSetting;
+			mdr[StringTable.Get(-1404626477)] = (int)layer;
 		}
 		this.SaveChanges();
 	}

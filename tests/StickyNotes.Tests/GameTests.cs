@@ -5,20 +5,20 @@ using Xunit;
 
 public class GameTests
 {
-	int started;
+	int completed;
 
 	MainForm OpenGame(int level)
 	{
 		MainForm form = new MainForm();
 		form.SetTitle(AppStrings.AppName);
 		form.SetLevel(level);
-		form.AddStarted(delegate { started++; });
+		form.AddCompleted(delegate { completed++; });
 		return form;
 	}
 
 	static DoubleBufferedPanel Board(MainForm form)
 	{
-		return Ui.Field<DoubleBufferedPanel>(form, "UxFoo");
+		return Ui.Field<DoubleBufferedPanel>(form, "UxBoard");
 	}
 
 	static List<Drop> Drops(MainForm form)
@@ -52,7 +52,7 @@ public class GameTests
 		MainForm form = OpenGame(0);
 		Ui.Run(() => form.Show(),
 			() => Ui.Answer(DialogResult.OK),
-			() => { Drops(form).ForEach(Pop); Ui.Wait(started == 1); },
+			() => { Drops(form).ForEach(Pop); Ui.Wait(completed == 1); },
 			() => form.Close());
 		Assert.Equal(1, form.GetLevel());
 	}
@@ -69,7 +69,7 @@ public class GameTests
 			() => { Drops(form).FindAll(d => d.Top > 0).ForEach(Pop); Ui.Wait(removed == 10); },
 			() => Ui.Wait(Drops(form).Count > 0),
 			() => form.Close());
-		Assert.Equal(0, started);
+		Assert.Equal(0, completed);
 		Assert.Equal(-1000, form.GetLevel());
 	}
 

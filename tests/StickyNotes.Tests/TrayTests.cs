@@ -214,7 +214,7 @@ public class TrayTests : IDisposable
 			() =>
 			{
 				MainForm game = Open<MainForm>();
-				foreach (Control drop in Ui.Field<DoubleBufferedPanel>(game, "UxFoo").Controls)
+				foreach (Control drop in Ui.Field<DoubleBufferedPanel>(game, "UxBoard").Controls)
 				{
 					Ui.Call(drop, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
 				}
