@@ -10,7 +10,7 @@ internal sealed class CryptoHelper
 {
 
 	#region Variable Declarations
-	private int cp;
+	private int codePage;
 	private string formatString;
 	private string suffix;
 	private string defaultFormat = StringTable.amo(-1404632666);
@@ -21,7 +21,7 @@ internal sealed class CryptoHelper
 
 	internal CryptoHelper()
 	{
-		cp = -1;
+		codePage = -1;
 		formatString = StringTable.amo(-1404632666);
 		suffix = StringTable.amo(-1404632617);
 	}
@@ -33,9 +33,9 @@ internal sealed class CryptoHelper
 	}
 
 
-	internal void SetCodePage(int t)
+	internal void SetCodePage(int value)
 	{
-		cp = t;
+		codePage = value;
 		formatString = StringTable.amo(-1404632602);
 		suffix = StringTable.amo(-1404632594);
 	}
@@ -99,7 +99,7 @@ internal sealed class CryptoHelper
 
 		try
 		{
-			Encoding enc = Encoding.GetEncoding(cp);
+			Encoding enc = Encoding.GetEncoding(codePage);
 			byte[] bTemp = enc.GetBytes( sb.ToString() );
 			return Convert.ToBase64String(bTemp);
 		}
@@ -125,7 +125,7 @@ internal sealed class CryptoHelper
 		string sTemp;
 		try
 		{
-			Encoding enc = Encoding.GetEncoding(cp);
+			Encoding enc = Encoding.GetEncoding(codePage);
 			byte[] bTemp = Convert.FromBase64String( data );
 			sTemp = enc.GetString(bTemp);
 		}
@@ -172,9 +172,9 @@ internal sealed class CryptoHelper
 				return null;
 			}
 
-			byte[] dPlain = Encoding.GetEncoding(cp).GetBytes( data );
-			byte[] bToken = Encoding.GetEncoding(cp).GetBytes( sToken );
-			byte[] bInit = Encoding.GetEncoding(cp).GetBytes( sInit );
+			byte[] dPlain = Encoding.GetEncoding(codePage).GetBytes( data );
+			byte[] bToken = Encoding.GetEncoding(codePage).GetBytes( sToken );
+			byte[] bInit = Encoding.GetEncoding(codePage).GetBytes( sInit );
 
 			TripleDESCryptoServiceProvider tdes = new TripleDESCryptoServiceProvider();
 
@@ -236,8 +236,8 @@ internal sealed class CryptoHelper
 				return null;
 			}
 	
-			byte[] bToken = Encoding.GetEncoding(cp).GetBytes( sToken );
-			byte[] bInit = Encoding.GetEncoding(cp).GetBytes( sInit );
+			byte[] bToken = Encoding.GetEncoding(codePage).GetBytes( sToken );
+			byte[] bInit = Encoding.GetEncoding(codePage).GetBytes( sInit );
 			byte[] bCipher = Convert.FromBase64String( data );
 
 			TripleDESCryptoServiceProvider tdes = new TripleDESCryptoServiceProvider();
@@ -248,7 +248,7 @@ internal sealed class CryptoHelper
 			mStream = new MemoryStream( bCipher );
 			ICryptoTransform ctTemp = tdes.CreateDecryptor();
 			cStream = new CryptoStream( mStream, ctTemp, CryptoStreamMode.Read );
-			sReader = new StreamReader( cStream, Encoding.GetEncoding(cp) );
+			sReader = new StreamReader( cStream, Encoding.GetEncoding(codePage) );
 			string sTemp = sReader.ReadToEnd();   
 
 			return sTemp;
@@ -326,7 +326,7 @@ internal sealed class CryptoHelper
 			}
 
 			TripleDESCryptoServiceProvider tdes = new TripleDESCryptoServiceProvider();
-			byte[] bToken = Encoding.GetEncoding(cp).GetBytes( sToken );
+			byte[] bToken = Encoding.GetEncoding(codePage).GetBytes( sToken );
 			bToken = adjustLength( bToken, tdes.Key.Length );
 
 			if (TripleDESCryptoServiceProvider.IsWeakKey( bToken ) == true)

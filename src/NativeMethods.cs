@@ -31,10 +31,10 @@ internal sealed class NativeMethods
     private static extern bool ReleaseCapture();
 
 	[DllImport("user32.dll", EntryPoint = "SendMessage")]
-    private static extern void SendMessage(IntPtr p0,int p1,int p2,int p3);
+    private static extern void SendMessage(IntPtr hWnd,int msg,int wParam,int lParam);
 
 	[DllImport("user32.dll", EntryPoint = "InvalidateRect")]
-    public static extern bool InvalidateRect(IntPtr p0,IntPtr p1,bool p2);
+    public static extern bool InvalidateRect(IntPtr hWnd,IntPtr rect,bool erase);
 
     #endregion
 

@@ -13,24 +13,24 @@ internal sealed class PrintSettingsComponent : Component
     /// Each call to ShowSettingsDialog or PrintDocument copies these values into a new
     /// PrintDialogForm. Changes made inside the dialog are not read back into this component.
     /// </summary>
-    private string _title;
-    private Size _pageSize;
-    private Font _pageHeaderFont;
-    private string _pageHeaderSuffix;
-    private PrintSource _printTarget;
-    private int _maxRowsPerPage;
-    private PrintFlag _borderSet;
-    private string _printerName;
-    private float _topMargin;
-    private string _topMarginDefaultString;
+    private string _headerText;
+    private Size _previewSize;
+    private Font _printFont;
+    private string _fileName;
+    private PrintSource _source;
+    private int _pagesPerSheet;
+    private PrintFlag _alignment;
+    private string _footerText;
+    private float _headerMargin;
+    private string _headerLeft;
+    private float _headerRight;
+    private float _footerMargin;
+    private string _footerCenter;
     private float _leftMargin;
-    private float _bottomMargin;
-    private string _bottomMarginDefaultString;
-    private float _rightMargin;
-    private float _middleMargin;
+    private float _bottomSpacing;
     private System.Drawing.Printing.PaperKind _paperKind;
     private bool _isLandscape;
-    private System.Drawing.Printing.Margins _margins;
+    private System.Drawing.Printing.Margins _pageMargins;
     private System.ComponentModel.IContainer _components;
 
     #region 実行プロパティ値の初期化
@@ -41,27 +41,27 @@ internal sealed class PrintSettingsComponent : Component
     /// <remarks></remarks>
     internal PrintSettingsComponent()
     {
-        this._title = System.String.Empty;// "";
-        this._pageSize = new System.Drawing.Size(800, 600);
-        this._pageHeaderFont = new System.Drawing.Font(StringTable.get(-1404632344), 9);
-        this._pageHeaderSuffix = System.String.Empty;// "";
+        this._headerText = System.String.Empty;// "";
+        this._previewSize = new System.Drawing.Size(800, 600);
+        this._printFont = new System.Drawing.Font(StringTable.get(-1404632344), 9);
+        this._fileName = System.String.Empty;// "";
         // The default source is Video, so a new instance takes the non-File branch and forwards
         // pages per sheet and header text.
-        this._printTarget = PrintSource.Video;
-        this._maxRowsPerPage = 4;
-        this._borderSet = PrintFlag.Full;
-        this._printerName = System.String.Empty;// "";
-        this._topMargin = 30;
-        this._topMarginDefaultString = System.String.Empty;// "";
+        this._source = PrintSource.Video;
+        this._pagesPerSheet = 4;
+        this._alignment = PrintFlag.Full;
+        this._footerText = System.String.Empty;// "";
+        this._headerMargin = 30;
+        this._headerLeft = System.String.Empty;// "";
+        this._headerRight = 30;
+        this._footerMargin = 30;
+        this._footerCenter = System.String.Empty;// "";
         this._leftMargin = 30;
-        this._bottomMargin = 30;
-        this._bottomMarginDefaultString = System.String.Empty;// "";
-        this._rightMargin = 30;
-        this._middleMargin = 30f;
+        this._bottomSpacing = 30f;
         this._paperKind = System.Drawing.Printing.PaperKind.A4;
         this._isLandscape = false;
         // Margins are in hundredths of an inch, so 100 on every side is one inch.
-        this._margins = new System.Drawing.Printing.Margins(100, 100, 100, 100);
+        this._pageMargins = new System.Drawing.Printing.Margins(100, 100, 100, 100);
 
         // Creates the container that Dispose releases.
         this.InitializeComponent();
@@ -77,15 +77,15 @@ internal sealed class PrintSettingsComponent : Component
     /// <returns></returns>
     internal string GetHeaderText()
     {
-        return this._title;
+        return this._headerText;
     }
 
     /// <summary>
     /// ヘッダ情報のタイトル部
     /// </summary>
-    internal void SetHeaderText(string __Value)
+    internal void SetHeaderText(string value)
     {
-        this._title = __Value;
+        this._headerText = value;
     }
 
     /// <summary>
@@ -93,15 +93,15 @@ internal sealed class PrintSettingsComponent : Component
     /// </summary>
     internal System.Drawing.Size GetPreviewSize()
     {
-        return this._pageSize;
+        return this._previewSize;
     }
 
     /// <summary>
     /// 印刷ページサイズ
     /// </summary>
-    internal void SetPreviewSize(System.Drawing.Size __Value)
+    internal void SetPreviewSize(System.Drawing.Size value)
     {
-        this._pageSize = __Value;
+        this._previewSize = value;
     }
 
     /// <summary>
@@ -109,17 +109,17 @@ internal sealed class PrintSettingsComponent : Component
     /// </summary>
     internal System.Drawing.Font GetPrintFont()
     {
-        return this._pageHeaderFont;
+        return this._printFont;
     }
 
     /// <summary>
     /// ヘッダフォント
     /// </summary>
-    internal void SetPrintFont(System.Drawing.Font __Value)
+    internal void SetPrintFont(System.Drawing.Font value)
     {
         // The Font instance is stored as is and later handed to each dialog. Disposing it
         // elsewhere affects later prints.
-        this._pageHeaderFont = __Value;
+        this._printFont = value;
     }
 
     /// <summary>
@@ -127,15 +127,15 @@ internal sealed class PrintSettingsComponent : Component
     /// </summary>
     internal string GetFileName()
     {
-        return this._pageHeaderSuffix;
+        return this._fileName;
     }
 
     /// <summary>
     /// ファイル名
     /// </summary>
-    internal void SetFileName(string __Value)
+    internal void SetFileName(string value)
     {
-        this._pageHeaderSuffix = __Value;
+        this._fileName = value;
     }
 
     /// <summary>
@@ -143,15 +143,15 @@ internal sealed class PrintSettingsComponent : Component
     /// </summary>
     internal PrintSource GetSource()
     {
-        return this._printTarget;
+        return this._source;
     }
 
     /// <summary>
     /// 印刷元
     /// </summary>
-    internal void SetSource(PrintSource __Value)
+    internal void SetSource(PrintSource value)
     {
-        this._printTarget = __Value;
+        this._source = value;
     }
 
     /// <summary>
@@ -159,22 +159,22 @@ internal sealed class PrintSettingsComponent : Component
     /// </summary>
     internal int GetPagesPerSheet()
     {
-        return this._maxRowsPerPage;
+        return this._pagesPerSheet;
     }
 
     /// <summary>
     /// 1印刷ページを枠線で囲む行数
     /// </summary>
-    internal void SetPagesPerSheet(int __Value)
+    internal void SetPagesPerSheet(int value)
     {
         // Accepts 2 to 16 inclusive, so 1 or 17 throws and the stored value stays as it was. The
         // constructor default of 4 is assigned directly and does not pass through this check.
-        if (__Value < 2 || 16 < __Value)
+        if (value < 2 || 16 < value)
         {
-            string __message = String.Format(StringTable.get(-1404614702), __Value);
-            throw new System.ArgumentException(__message);
+            string message = String.Format(StringTable.get(-1404614702), value);
+            throw new System.ArgumentException(message);
         }
-        this._maxRowsPerPage = __Value;
+        this._pagesPerSheet = value;
     }
 
     /// <summary>
@@ -182,15 +182,15 @@ internal sealed class PrintSettingsComponent : Component
     /// </summary>
     internal PrintFlag GetAlignment()
     {
-        return this._borderSet;
+        return this._alignment;
     }
 
     /// <summary>
     /// 枠線の表示形態
     /// </summary>
-    internal void SetAlignment(PrintFlag __Value)
+    internal void SetAlignment(PrintFlag value)
     {
-        this._borderSet = __Value;
+        this._alignment = value;
     }
 
     /// <summary>
@@ -198,15 +198,15 @@ internal sealed class PrintSettingsComponent : Component
     /// </summary>
     internal string GetFooterText()
     {
-        return this._printerName;
+        return this._footerText;
     }
 
     /// <summary>
     /// フッタ文字列
     /// </summary>
-    internal void SetFooterText(string __Value)
+    internal void SetFooterText(string value)
     {
-        this._printerName = __Value;
+        this._footerText = value;
     }
 
     /// <summary>
@@ -214,15 +214,15 @@ internal sealed class PrintSettingsComponent : Component
     /// </summary>
     internal float GetHeaderMargin()
     {
-        return this._topMargin;
+        return this._headerMargin;
     }
 
     /// <summary>
     /// ヘッダ余白
     /// </summary>
-    internal void SetHeaderMargin(float __Value)
+    internal void SetHeaderMargin(float value)
     {
-        this._topMargin = __Value;
+        this._headerMargin = value;
     }
 
     /// <summary>
@@ -230,15 +230,15 @@ internal sealed class PrintSettingsComponent : Component
     /// </summary>
     internal string GetHeaderLeft()
     {
-        return this._topMarginDefaultString;
+        return this._headerLeft;
     }
 
     /// <summary>
     /// ヘッダ左側文字列
     /// </summary>
-    internal void SetHeaderLeft(string __Value)
+    internal void SetHeaderLeft(string value)
     {
-        this._topMarginDefaultString = __Value;
+        this._headerLeft = value;
     }
 
     /// <summary>
@@ -246,15 +246,15 @@ internal sealed class PrintSettingsComponent : Component
     /// </summary>
     internal float GetHeaderRight()
     {
-        return this._leftMargin;
+        return this._headerRight;
     }
 
     /// <summary>
     /// ヘッダ右側位置
     /// </summary>
-    internal void SetHeaderRight(float __Value)
+    internal void SetHeaderRight(float value)
     {
-        this._leftMargin = __Value;
+        this._headerRight = value;
     }
 
     /// <summary>
@@ -262,15 +262,15 @@ internal sealed class PrintSettingsComponent : Component
     /// </summary>
     internal float GetFooterMargin()
     {
-        return this._bottomMargin;
+        return this._footerMargin;
     }
 
     /// <summary>
     /// フッタ余白
     /// </summary>
-    internal void SetFooterMargin(float __Value)
+    internal void SetFooterMargin(float value)
     {
-        this._bottomMargin = __Value;
+        this._footerMargin = value;
     }
 
     /// <summary>
@@ -278,15 +278,15 @@ internal sealed class PrintSettingsComponent : Component
     /// </summary>
     internal string GetFooterCenter()
     {
-        return this._bottomMarginDefaultString;
+        return this._footerCenter;
     }
 
     /// <summary>
     /// フッタ中央文字列
     /// </summary>
-    internal void SetFooterCenter(string __Value)
+    internal void SetFooterCenter(string value)
     {
-        this._bottomMarginDefaultString = __Value;
+        this._footerCenter = value;
     }
 
     /// <summary>
@@ -294,15 +294,15 @@ internal sealed class PrintSettingsComponent : Component
     /// </summary>
     internal float GetLeftMargin()
     {
-        return this._rightMargin;
+        return this._leftMargin;
     }
 
     /// <summary>
     /// 余白 左余白
     /// </summary>
-    internal void SetLeftMargin(float __Value)
+    internal void SetLeftMargin(float value)
     {
-        this._rightMargin = __Value;
+        this._leftMargin = value;
     }
 
     /// <summary>
@@ -310,15 +310,15 @@ internal sealed class PrintSettingsComponent : Component
     /// </summary>
     internal float GetBottomSpacing()
     {
-        return this._middleMargin;
+        return this._bottomSpacing;
     }
 
     /// <summary>
     /// 下部間隔
     /// </summary>
-    internal void SetBottomSpacing(float __Value)
+    internal void SetBottomSpacing(float value)
     {
-        this._middleMargin = __Value;
+        this._bottomSpacing = value;
     }
 
     /// <summary>
@@ -332,9 +332,9 @@ internal sealed class PrintSettingsComponent : Component
     /// <summary>
     /// 用紙サイズ
     /// </summary>
-    internal void SetPaperKind(PaperKind __Value)
+    internal void SetPaperKind(PaperKind value)
     {
-        this._paperKind = __Value;
+        this._paperKind = value;
     }
 
     /// <summary>
@@ -348,9 +348,9 @@ internal sealed class PrintSettingsComponent : Component
     /// <summary>
     /// 横向き印刷
     /// </summary>
-    internal void SetLandscape(bool __Value)
+    internal void SetLandscape(bool value)
     {
-        this._isLandscape = __Value;
+        this._isLandscape = value;
     }
 
     /// <summary>
@@ -358,17 +358,17 @@ internal sealed class PrintSettingsComponent : Component
     /// </summary>
     internal Margins GetPageMargins()
     {
-        return this._margins;
+        return this._pageMargins;
     }
 
     /// <summary>
     /// ページ余白
     /// </summary>
-    internal void SetPageMargins(Margins __Value)
+    internal void SetPageMargins(Margins value)
     {
         // Margins is a reference type, so later changes the caller makes to this object are seen
         // by the next dialog.
-        this._margins = __Value;
+        this._pageMargins = value;
     }
 
     #endregion
@@ -390,48 +390,48 @@ internal sealed class PrintSettingsComponent : Component
     /// <remarks></remarks>
     internal void ShowSettingsDialog(System.Windows.Forms.IWin32Window owner)
     {
-        PrintDialogForm __dialog = new PrintDialogForm();
+        PrintDialogForm dialog = new PrintDialogForm();
         // For a File source only the file name and font are passed on. Pages per sheet and header
         // text are passed only for other sources, so they have no effect when printing a file.
-        if (this._printTarget == PrintSource.File)
+        if (this._source == PrintSource.File)
         {
-            __dialog.SetFileName(this._pageHeaderSuffix);
-            __dialog.SetPrintFont(this._pageHeaderFont);
+            dialog.SetFileName(this._fileName);
+            dialog.SetPrintFont(this._printFont);
         }
         else
         {
-            __dialog.SetPrintFont(this._pageHeaderFont);
-            __dialog.SetPagesPerSheet(this._maxRowsPerPage);
-            __dialog.SetHeaderText(this._title);
+            dialog.SetPrintFont(this._printFont);
+            dialog.SetPagesPerSheet(this._pagesPerSheet);
+            dialog.SetHeaderText(this._headerText);
         }
-        __dialog.SetPaperKind(this._paperKind);
-        __dialog.SetLandscape(this._isLandscape);
-        __dialog.SetPageMargins(this._margins);
+        dialog.SetPaperKind(this._paperKind);
+        dialog.SetLandscape(this._isLandscape);
+        dialog.SetPageMargins(this._pageMargins);
         // The stored preview size sets the dialog window size, with a default of 800 x 600 pixels.
-        __dialog.Size = this._pageSize;
-        __dialog.SetAlignment(this._borderSet);
-        __dialog.SetFooterText(this._printerName);
-        __dialog.SetHeaderMargin(this._topMargin);
-        __dialog.SetHeaderLeft(this._topMarginDefaultString);
-        __dialog.SetHeaderRight(this._leftMargin);
-        __dialog.SetFooterMargin(this._bottomMargin);
-        __dialog.SetFooterCenter(this._bottomMarginDefaultString);
-        __dialog.SetLeftMargin(this._rightMargin);
-        __dialog.SetBottomSpacing(this._middleMargin);
+        dialog.Size = this._previewSize;
+        dialog.SetAlignment(this._alignment);
+        dialog.SetFooterText(this._footerText);
+        dialog.SetHeaderMargin(this._headerMargin);
+        dialog.SetHeaderLeft(this._headerLeft);
+        dialog.SetHeaderRight(this._headerRight);
+        dialog.SetFooterMargin(this._footerMargin);
+        dialog.SetFooterCenter(this._footerCenter);
+        dialog.SetLeftMargin(this._leftMargin);
+        dialog.SetBottomSpacing(this._bottomSpacing);
         // Centring applies only to the shown dialog. PrintDocument never displays it.
-        __dialog.StartPosition = FormStartPosition.CenterScreen;
+        dialog.StartPosition = FormStartPosition.CenterScreen;
 
         // A null owner uses the parameterless ShowDialog, so the dialog is modal and has no
         // explicit parent window.
         if (owner == null)
         {
-            __dialog.ShowDialog();
+            dialog.ShowDialog();
         }
         else
         {
-            __dialog.ShowDialog(owner);
+            dialog.ShowDialog(owner);
         }
-        __dialog.Dispose();
+        dialog.Dispose();
     }
 
     /// <summary>
@@ -442,36 +442,36 @@ internal sealed class PrintSettingsComponent : Component
     {
         // This copies settings in the same order as ShowSettingsDialog. Keep the two lists in
         // step, or direct printing will use different settings from the dialog.
-        PrintDialogForm __dialog = new PrintDialogForm();
-        if (this._printTarget == PrintSource.File)
+        PrintDialogForm dialog = new PrintDialogForm();
+        if (this._source == PrintSource.File)
         {
-            __dialog.SetFileName(this._pageHeaderSuffix);
-            __dialog.SetPrintFont(this._pageHeaderFont);
+            dialog.SetFileName(this._fileName);
+            dialog.SetPrintFont(this._printFont);
         }
         else
         {
-            __dialog.SetPrintFont(this._pageHeaderFont);
-            __dialog.SetPagesPerSheet(this._maxRowsPerPage);
-            __dialog.SetHeaderText(this._title);
+            dialog.SetPrintFont(this._printFont);
+            dialog.SetPagesPerSheet(this._pagesPerSheet);
+            dialog.SetHeaderText(this._headerText);
         }
-        __dialog.SetPaperKind(this._paperKind);
-        __dialog.SetLandscape(this._isLandscape);
-        __dialog.SetPageMargins(this._margins);
-        __dialog.Size = this._pageSize;
-        __dialog.SetAlignment(this._borderSet);
-        __dialog.SetFooterText(this._printerName);
-        __dialog.SetHeaderMargin(this._topMargin);
-        __dialog.SetHeaderLeft(this._topMarginDefaultString);
-        __dialog.SetHeaderRight(this._leftMargin);
-        __dialog.SetFooterMargin(this._bottomMargin);
-        __dialog.SetFooterCenter(this._bottomMarginDefaultString);
-        __dialog.SetLeftMargin(this._rightMargin);
-        __dialog.SetBottomSpacing(this._middleMargin);
+        dialog.SetPaperKind(this._paperKind);
+        dialog.SetLandscape(this._isLandscape);
+        dialog.SetPageMargins(this._pageMargins);
+        dialog.Size = this._previewSize;
+        dialog.SetAlignment(this._alignment);
+        dialog.SetFooterText(this._footerText);
+        dialog.SetHeaderMargin(this._headerMargin);
+        dialog.SetHeaderLeft(this._headerLeft);
+        dialog.SetHeaderRight(this._headerRight);
+        dialog.SetFooterMargin(this._footerMargin);
+        dialog.SetFooterCenter(this._footerCenter);
+        dialog.SetLeftMargin(this._leftMargin);
+        dialog.SetBottomSpacing(this._bottomSpacing);
 
         // This prints straight from a fresh dialog form that is never shown, so no StartPosition
         // or owner is needed here.
-        __dialog.PrintDocument();
-        __dialog.Dispose();
+        dialog.PrintDocument();
+        dialog.Dispose();
     }
 
     protected override void Dispose(bool disposing)

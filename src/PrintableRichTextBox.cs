@@ -47,19 +47,19 @@ internal sealed class PrintableRichTextBox : RichTextBox {
 		charRange.StartChar = startChar;
 		charRange.EndChar = endChar;
 
-		PageRect printAll;
+		PageRect printRect;
 		// PrintPageEventArgs bounds are in hundredths of an inch, and the rich edit control wants
 		// twips. 1440 / 100 = 14.4, so a 100-unit margin becomes 1440.
-		printAll.Top = System.Convert.ToInt32( e.MarginBounds.Top * 14.4 );
-		printAll.Bottom = System.Convert.ToInt32( e.MarginBounds.Bottom * 14.4 );
-		printAll.Left = System.Convert.ToInt32( e.MarginBounds.Left * 14.4 );
-		printAll.Right = System.Convert.ToInt32( e.MarginBounds.Right * 14.4 );
+		printRect.Top = System.Convert.ToInt32( e.MarginBounds.Top * 14.4 );
+		printRect.Bottom = System.Convert.ToInt32( e.MarginBounds.Bottom * 14.4 );
+		printRect.Left = System.Convert.ToInt32( e.MarginBounds.Left * 14.4 );
+		printRect.Right = System.Convert.ToInt32( e.MarginBounds.Right * 14.4 );
 
-		PageRect printSubset;
-		printSubset.Top = System.Convert.ToInt32( e.PageBounds.Top * 14.4 );
-		printSubset.Bottom = System.Convert.ToInt32( e.PageBounds.Bottom * 14.4 );
-		printSubset.Left = System.Convert.ToInt32( e.PageBounds.Left * 14.4 );
-		printSubset.Right = System.Convert.ToInt32( e.PageBounds.Right * 14.4 );
+		PageRect pageRect;
+		pageRect.Top = System.Convert.ToInt32( e.PageBounds.Top * 14.4 );
+		pageRect.Bottom = System.Convert.ToInt32( e.PageBounds.Bottom * 14.4 );
+		pageRect.Left = System.Convert.ToInt32( e.PageBounds.Left * 14.4 );
+		pageRect.Right = System.Convert.ToInt32( e.PageBounds.Right * 14.4 );
 
 		// The HDC must be released before Graphics is used again, and the unmanaged buffer must be
 		// freed after the call.
@@ -69,32 +69,29 @@ internal sealed class PrintableRichTextBox : RichTextBox {
 		formatRange.CharRange = charRange;
 		formatRange.Hdc = hdc;
 		formatRange.HdcTarget = hdc;
-		formatRange.PrintRect = printAll;
-		formatRange.PageRect = printSubset;
+		formatRange.PrintRect = printRect;
+		formatRange.PageRect = pageRect;
 
-		System.IntPtr ii = System.IntPtr.Zero;
-		System.IntPtr ff = System.IntPtr.Zero;
 		// A wParam of 1 asks the control to render, not just measure.
-		ff = new System.IntPtr( 1 );
-		System.IntPtr rr = System.IntPtr.Zero;
-		rr = System.Runtime.InteropServices.Marshal.AllocCoTaskMem( System.Runtime.InteropServices.Marshal.SizeOf( formatRange ) );
-		System.Runtime.InteropServices.Marshal.StructureToPtr( formatRange, rr, false );
+		System.IntPtr wParam = new System.IntPtr( 1 );
+		System.IntPtr lParam = System.Runtime.InteropServices.Marshal.AllocCoTaskMem( System.Runtime.InteropServices.Marshal.SizeOf( formatRange ) );
+		System.Runtime.InteropServices.Marshal.StructureToPtr( formatRange, lParam, false );
 
 		// EM_FORMATRANGE
-		ii = SendMessage( Handle, 1081, ff, rr );
+		System.IntPtr result = SendMessage( Handle, 1081, wParam, lParam );
 
-		System.Runtime.InteropServices.Marshal.FreeCoTaskMem( rr );
+		System.Runtime.InteropServices.Marshal.FreeCoTaskMem( lParam );
 		e.Graphics.ReleaseHdc( hdc );
 
-		return ii.ToInt32();
+		return result.ToInt32();
 	}
 
 	[System.Runtime.InteropServices.DllImport("User32.dll", EntryPoint="SendMessage", CharSet=System.Runtime.InteropServices.CharSet.Auto)]
 	internal static extern System.IntPtr SendMessage(
-		System.IntPtr p0,
-		int p1,
-		System.IntPtr p2,
-		System.IntPtr p3
+		System.IntPtr hWnd,
+		int msg,
+		System.IntPtr wParam,
+		System.IntPtr lParam
 	);
 
 	private struct CharRange {

@@ -28,8 +28,8 @@ public sealed class PulseCircle : System.Windows.Forms.Panel
         this.BackColor = System.Drawing.Color.Transparent;
 
         this.timer.Interval = 100;
-        this.timer.Tick += new System.EventHandler(this.CircularForm_Tick0);
-        this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.CircularForm_MouseDown);
+        this.timer.Tick += new System.EventHandler(this.Timer_Tick);
+        this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.PulseCircle_MouseDown);
 
         this.centerColor = System.Drawing.Color.White;
         this.surroundColor = System.Drawing.Color.FromArgb(64, 64, 64);
@@ -183,7 +183,7 @@ public sealed class PulseCircle : System.Windows.Forms.Panel
         }
     }
 
-    private void CircularForm_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+    private void PulseCircle_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
     {
         //タイマーを止めたいので、ダブルクリックをシミュレートする
 
@@ -204,7 +204,7 @@ public sealed class PulseCircle : System.Windows.Forms.Panel
         }
     }
 
-    private void CircularForm_Tick0(object sender, System.EventArgs e)
+    private void Timer_Tick(object sender, System.EventArgs e)
     {
         this.Top -= 3;
 

@@ -38,9 +38,9 @@ public sealed class SortableListView : System.Windows.Forms.ListView
 
         this.enterActivates = false;
 
-        this.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.DataBaseListView_MouseDoubleClick);
-        this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.DataBaseListView_KeyDown);
-        this.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.DataBaseListView_ColumnClick);
+        this.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.SortableListView_MouseDoubleClick);
+        this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.SortableListView_KeyDown);
+        this.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.SortableListView_ColumnClick);
 
         this.columnSorter = new ListViewColumnSorter();
         base.ListViewItemSorter = this.columnSorter;
@@ -394,7 +394,7 @@ public sealed class SortableListView : System.Windows.Forms.ListView
         return base.ProcessCmdKey(ref msg, keyData);
     }
 
-    private void DataBaseListView_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
+    private void SortableListView_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
     {
         try
         {
@@ -412,7 +412,7 @@ public sealed class SortableListView : System.Windows.Forms.ListView
             AppHelpers.ShowError(this, exception1);
         }
     }
-    private void DataBaseListView_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+    private void SortableListView_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
     {
         try
         {
@@ -442,7 +442,7 @@ public sealed class SortableListView : System.Windows.Forms.ListView
             this.Cursor = System.Windows.Forms.Cursors.Default;
         }
     }
-    private void DataBaseListView_ColumnClick(object sender, System.Windows.Forms.ColumnClickEventArgs e)
+    private void SortableListView_ColumnClick(object sender, System.Windows.Forms.ColumnClickEventArgs e)
     {
         for (int loopCount = 0; loopCount < base.Columns.Count; loopCount++)
         {
