@@ -29,54 +29,54 @@ public sealed partial class Banner : Panel
 
     internal void AddFinished(EventHandler value)
     {
-        EventHandler h;
-        EventHandler tmp;
-        h = finished;
+        EventHandler current;
+        EventHandler previous;
+        current = finished;
         do
         {
-            tmp = h;
-            h = Interlocked.CompareExchange(ref finished, (EventHandler)Delegate.Combine(tmp, value), tmp);
+            previous = current;
+            current = Interlocked.CompareExchange(ref finished, (EventHandler)Delegate.Combine(previous, value), previous);
         }
-        while ((object)h != (object)tmp);
+        while ((object)current != (object)previous);
     }
 
     internal void RemoveFinished(EventHandler value)
     {
-        EventHandler h;
-        EventHandler tmp;
-        h = finished;
+        EventHandler current;
+        EventHandler previous;
+        current = finished;
         do
         {
-            tmp = h;
-            h = Interlocked.CompareExchange(ref finished, (EventHandler)Delegate.Remove(tmp, value), tmp);
+            previous = current;
+            current = Interlocked.CompareExchange(ref finished, (EventHandler)Delegate.Remove(previous, value), previous);
         }
-        while ((object)h != (object)tmp);
+        while ((object)current != (object)previous);
     }
 
     internal void AddFailed(EventHandler value)
     {
-        EventHandler h;
-        EventHandler tmp;
-        h = failed;
+        EventHandler current;
+        EventHandler previous;
+        current = failed;
         do
         {
-            tmp = h;
-            h = Interlocked.CompareExchange(ref failed, (EventHandler)Delegate.Combine(tmp, value), tmp);
+            previous = current;
+            current = Interlocked.CompareExchange(ref failed, (EventHandler)Delegate.Combine(previous, value), previous);
         }
-        while ((object)h != (object)tmp);
+        while ((object)current != (object)previous);
     }
 
     internal void RemoveFailed(EventHandler value)
     {
-        EventHandler h;
-        EventHandler tmp;
-        h = failed;
+        EventHandler current;
+        EventHandler previous;
+        current = failed;
         do
         {
-            tmp = h;
-            h = Interlocked.CompareExchange(ref failed, (EventHandler)Delegate.Remove(tmp, value), tmp);
+            previous = current;
+            current = Interlocked.CompareExchange(ref failed, (EventHandler)Delegate.Remove(previous, value), previous);
         }
-        while ((object)h != (object)tmp);
+        while ((object)current != (object)previous);
     }
 
     internal void BeginSlide()

@@ -46,54 +46,54 @@ public sealed class Drop : Panel
 
     internal void AddPressed(EventHandler value)
     {
-        EventHandler h;
-        EventHandler tmp;
-        h = pressed;
+        EventHandler current;
+        EventHandler previous;
+        current = pressed;
         do
         {
-            tmp = h;
-            h = Interlocked.CompareExchange(ref pressed, (EventHandler)Delegate.Combine(tmp, value), tmp);
+            previous = current;
+            current = Interlocked.CompareExchange(ref pressed, (EventHandler)Delegate.Combine(previous, value), previous);
         }
-        while ((object)h != (object)tmp);
+        while ((object)current != (object)previous);
     }
 
     internal void RemovePressed(EventHandler value)
     {
-        EventHandler h;
-        EventHandler tmp;
-        h = pressed;
+        EventHandler current;
+        EventHandler previous;
+        current = pressed;
         do
         {
-            tmp = h;
-            h = Interlocked.CompareExchange(ref pressed, (EventHandler)Delegate.Remove(tmp, value), tmp);
+            previous = current;
+            current = Interlocked.CompareExchange(ref pressed, (EventHandler)Delegate.Remove(previous, value), previous);
         }
-        while ((object)h != (object)tmp);
+        while ((object)current != (object)previous);
     }
 
     internal void AddFinished(EventHandler value)
     {
-        EventHandler h;
-        EventHandler tmp;
-        h = finished;
+        EventHandler current;
+        EventHandler previous;
+        current = finished;
         do
         {
-            tmp = h;
-            h = Interlocked.CompareExchange(ref finished, (EventHandler)Delegate.Combine(tmp, value), tmp);
+            previous = current;
+            current = Interlocked.CompareExchange(ref finished, (EventHandler)Delegate.Combine(previous, value), previous);
         }
-        while ((object)h != (object)tmp);
+        while ((object)current != (object)previous);
     }
 
     internal void RemoveFinished(EventHandler value)
     {
-        EventHandler h;
-        EventHandler tmp;
-        h = finished;
+        EventHandler current;
+        EventHandler previous;
+        current = finished;
         do
         {
-            tmp = h;
-            h = Interlocked.CompareExchange(ref finished, (EventHandler)Delegate.Remove(tmp, value), tmp);
+            previous = current;
+            current = Interlocked.CompareExchange(ref finished, (EventHandler)Delegate.Remove(previous, value), previous);
         }
-        while ((object)h != (object)tmp);
+        while ((object)current != (object)previous);
     }
 
     internal ItemKind GetStatus()

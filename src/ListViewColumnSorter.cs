@@ -6,16 +6,16 @@ using System.Collections;
 /// </summary>
 public sealed class ListViewColumnSorter : IComparer
 {
-	private int col;
+	private int sortColumn;
 	private SortOrder sortOrder;
 
-	private CaseInsensitiveComparer cc;
+	private CaseInsensitiveComparer comparer;
 
 	public ListViewColumnSorter()
 	{
-		col = 0;
+		sortColumn = 0;
 		sortOrder = SortOrder.None;
-		cc = new CaseInsensitiveComparer();
+		comparer = new CaseInsensitiveComparer();
 	}
 
 	public int Compare( object x, object y)
@@ -26,12 +26,12 @@ public sealed class ListViewColumnSorter : IComparer
 		listViewX = (ListViewItem) x;
 		listViewY = (ListViewItem) y;
 
-		if ( col < 0 )
+		if ( sortColumn < 0 )
 		{
 			return(0);
 		}
 
-		compareResult = cc.Compare(listViewX.SubItems[col].Text, listViewY.SubItems[col].Text);
+		compareResult = comparer.Compare(listViewX.SubItems[sortColumn].Text, listViewY.SubItems[sortColumn].Text);
 
 		if (sortOrder == SortOrder.Ascending)
 		{
@@ -49,12 +49,12 @@ public sealed class ListViewColumnSorter : IComparer
 
 	internal int GetSortColumn()
 	{
-		return col;
+		return sortColumn;
 	}
 
 	internal void SetSortColumn( int value )
 	{
-		col = value;
+		sortColumn = value;
 	}
 
 	internal SortOrder GetOrder()

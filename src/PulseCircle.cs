@@ -56,51 +56,51 @@ public sealed class PulseCircle : System.Windows.Forms.Panel
     }
     internal void AddClickedHandler(System.EventHandler eventHandler)
     {
-        System.EventHandler handler2;
-        System.EventHandler handler = this.clicked;
+        System.EventHandler previous;
+        System.EventHandler current = this.clicked;
         do
         {
-            handler2 = handler;
-            System.EventHandler handler3 = (System.EventHandler)System.Delegate.Combine(handler2, eventHandler);
-            handler = System.Threading.Interlocked.CompareExchange<System.EventHandler>(ref this.clicked, handler3, handler2);
+            previous = current;
+            System.EventHandler updated = (System.EventHandler)System.Delegate.Combine(previous, eventHandler);
+            current = System.Threading.Interlocked.CompareExchange<System.EventHandler>(ref this.clicked, updated, previous);
         }
-        while (handler != handler2);
+        while (current != previous);
     }
     internal void RemoveClickedHandler(System.EventHandler eventHandler)
     {
-        System.EventHandler handler2;
-        System.EventHandler handler = this.clicked;
+        System.EventHandler previous;
+        System.EventHandler current = this.clicked;
         do
         {
-            handler2 = handler;
-            System.EventHandler handler3 = (System.EventHandler)System.Delegate.Remove(handler2, eventHandler);
-            handler = System.Threading.Interlocked.CompareExchange<System.EventHandler>(ref this.clicked, handler3, handler2);
+            previous = current;
+            System.EventHandler updated = (System.EventHandler)System.Delegate.Remove(previous, eventHandler);
+            current = System.Threading.Interlocked.CompareExchange<System.EventHandler>(ref this.clicked, updated, previous);
         }
-        while (handler != handler2);
+        while (current != previous);
     }
     internal void AddFinishedHandler(System.EventHandler eventHandler)
     {
-        System.EventHandler handler2;
-        System.EventHandler handler = this.finished;
+        System.EventHandler previous;
+        System.EventHandler current = this.finished;
         do
         {
-            handler2 = handler;
-            System.EventHandler handler3 = (System.EventHandler)System.Delegate.Combine(handler2, eventHandler);
-            handler = System.Threading.Interlocked.CompareExchange<System.EventHandler>(ref this.finished, handler3, handler2);
+            previous = current;
+            System.EventHandler updated = (System.EventHandler)System.Delegate.Combine(previous, eventHandler);
+            current = System.Threading.Interlocked.CompareExchange<System.EventHandler>(ref this.finished, updated, previous);
         }
-        while (handler != handler2);
+        while (current != previous);
     }
     internal void RemoveFinishedHandler(System.EventHandler eventHandler)
     {
-        System.EventHandler handler2;
-        System.EventHandler handler = this.finished;
+        System.EventHandler previous;
+        System.EventHandler current = this.finished;
         do
         {
-            handler2 = handler;
-            System.EventHandler handler3 = (System.EventHandler)System.Delegate.Remove(handler2, eventHandler);
-            handler = System.Threading.Interlocked.CompareExchange<System.EventHandler>(ref this.finished, handler3, handler2);
+            previous = current;
+            System.EventHandler updated = (System.EventHandler)System.Delegate.Remove(previous, eventHandler);
+            current = System.Threading.Interlocked.CompareExchange<System.EventHandler>(ref this.finished, updated, previous);
         }
-        while (handler != handler2);
+        while (current != previous);
     }
     internal int GetInterval()
     {

@@ -256,15 +256,15 @@ public sealed class SortableListView : System.Windows.Forms.ListView
 
         for (int loopCount = 0; loopCount < values.Length; loopCount++)
         {
-            string str1 = values[loopCount];
+            string value = values[loopCount];
 
             if (0 == loopCount)
             {
-                listViewItem = base.Items.Add(str1);
+                listViewItem = base.Items.Add(value);
             }
             else
             {
-                listViewItem.SubItems.Add(str1);
+                listViewItem.SubItems.Add(value);
             }
         }
 
@@ -287,15 +287,15 @@ public sealed class SortableListView : System.Windows.Forms.ListView
     {
         for (int loopCount = 0; loopCount < values.Length; loopCount++)
         {
-            string str1 = values[loopCount];
+            string value = values[loopCount];
 
             if (loopCount == 0)
             {
-                item.Text = str1;
+                item.Text = value;
             }
             else
             {
-                item.SubItems[loopCount].Text = str1;
+                item.SubItems[loopCount].Text = value;
             }
         }
 
@@ -312,23 +312,23 @@ public sealed class SortableListView : System.Windows.Forms.ListView
 
     internal System.Windows.Forms.ListViewGroup[] RemoveEmptyGroups()
     {
-        System.Collections.ArrayList arrayList1 = new System.Collections.ArrayList();
-        System.Windows.Forms.ListViewGroupCollection listViewGroupCollection1 = base.Groups;
+        System.Collections.ArrayList removedGroups = new System.Collections.ArrayList();
+        System.Windows.Forms.ListViewGroupCollection groups = base.Groups;
 
         int loopCount;
         System.Windows.Forms.ListViewGroup listViewGroup;
-        for (loopCount = (listViewGroupCollection1.Count - 1); loopCount >= 0; loopCount--)
+        for (loopCount = (groups.Count - 1); loopCount >= 0; loopCount--)
         {
-            listViewGroup = listViewGroupCollection1[loopCount];
+            listViewGroup = groups[loopCount];
             if (0 == listViewGroup.Items.Count)
             {
-                arrayList1.Add(listViewGroup);
-                listViewGroupCollection1.Remove(listViewGroup);
+                removedGroups.Add(listViewGroup);
+                groups.Remove(listViewGroup);
             }
         }
 
-        System.Windows.Forms.ListViewGroup[] listViewGroup1 = (System.Windows.Forms.ListViewGroup[])arrayList1.ToArray(typeof(System.Windows.Forms.ListViewGroup));
-        return listViewGroup1;
+        System.Windows.Forms.ListViewGroup[] result = (System.Windows.Forms.ListViewGroup[])removedGroups.ToArray(typeof(System.Windows.Forms.ListViewGroup));
+        return result;
     }
     internal System.Windows.Forms.ListViewGroup AddGroup(string key, string header)
     {
@@ -385,8 +385,8 @@ public sealed class SortableListView : System.Windows.Forms.ListView
         {
             if ((keyData & System.Windows.Forms.Keys.KeyCode) == System.Windows.Forms.Keys.Enter)
             {
-                ClickPerceived();
-                KeyPerceived(StringTable.GetString(-1404627206));
+                RaiseItemActivated();
+                RaiseColumnEvent(StringTable.GetString(-1404627206));
                 return true;
             }
         }
@@ -403,13 +403,13 @@ public sealed class SortableListView : System.Windows.Forms.ListView
                 return;
             }
 
-            DataRowPerceived();
-            ClickPerceived();
-            KeyPerceived(StringTable.GetString(-1404627223));
+            RaiseItemDoubleClicked();
+            RaiseItemActivated();
+            RaiseColumnEvent(StringTable.GetString(-1404627223));
         }
-        catch (System.Exception exception1)
+        catch (System.Exception exception)
         {
-            AppHelpers.ShowError(this, exception1);
+            AppHelpers.ShowError(this, exception);
         }
     }
     private void SortableListView_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -420,22 +420,22 @@ public sealed class SortableListView : System.Windows.Forms.ListView
 
             if (e.KeyCode == System.Windows.Forms.Keys.Enter)
             {
-                ClickPerceived();
-                KeyPerceived(StringTable.GetString(-1404627206));
+                RaiseItemActivated();
+                RaiseColumnEvent(StringTable.GetString(-1404627206));
             }
             if (e.KeyCode == System.Windows.Forms.Keys.Delete)
             {
-                KeyPerceived(StringTable.GetString(-1404627425));
+                RaiseColumnEvent(StringTable.GetString(-1404627425));
             }
             if (e.KeyCode == System.Windows.Forms.Keys.F2)
             {
-                ClickPerceived();
-                KeyPerceived(StringTable.GetString(-1404627405));
+                RaiseItemActivated();
+                RaiseColumnEvent(StringTable.GetString(-1404627405));
             }
         }
-        catch (System.Exception exception1)
+        catch (System.Exception exception)
         {
-            AppHelpers.ShowError(this, exception1);
+            AppHelpers.ShowError(this, exception);
         }
         finally
         {
@@ -470,27 +470,27 @@ public sealed class SortableListView : System.Windows.Forms.ListView
 
             this.Sort();
 
-            int num1 = -1;
+            int imageIndex = -1;
             switch (this.GetColumnSorter().GetOrder())
             {
                 case System.Windows.Forms.SortOrder.Ascending:
                     {
-                        num1 = 1;
+                        imageIndex = 1;
                         break;
                     }
                 case System.Windows.Forms.SortOrder.Descending:
                     {
-                        num1 = 2;
+                        imageIndex = 2;
                         break;
                     }
                 case System.Windows.Forms.SortOrder.None:
                     {
-                        num1 = 0;
+                        imageIndex = 0;
                         break;
                     }
             }
 
-            base.Columns[e.Column].ImageIndex = num1;
+            base.Columns[e.Column].ImageIndex = imageIndex;
         }
     }
 
@@ -501,7 +501,7 @@ public sealed class SortableListView : System.Windows.Forms.ListView
         base.EnsureVisible(listViewItem.Index);
     }
 
-    private void DataRowPerceived()
+    private void RaiseItemDoubleClicked()
     {
         if (this.itemDoubleClicked != null)
         {
@@ -514,7 +514,7 @@ public sealed class SortableListView : System.Windows.Forms.ListView
             this.itemDoubleClicked(this, listViewEventArgs);
         }
     }
-    private void ClickPerceived()
+    private void RaiseItemActivated()
     {
         if (this.itemActivated != null)
         {
@@ -527,19 +527,19 @@ public sealed class SortableListView : System.Windows.Forms.ListView
             this.itemActivated(this, listViewEventArgs);
         }
     }
-    private void KeyPerceived(string text)
+    private void RaiseColumnEvent(string text)
     {
         if (this.columnEvent != null)
         {
-            ListItemTextEventArgs topCells = new ListItemTextEventArgs();
+            ListItemTextEventArgs eventArgs = new ListItemTextEventArgs();
             if (0 < this.SelectedItems.Count)
             {
-                topCells.SetListItem(this.SelectedItems[0]);
+                eventArgs.SetListItem(this.SelectedItems[0]);
             }
 
-            topCells.SetItemText(text);
+            eventArgs.SetItemText(text);
 
-            this.columnEvent(this, topCells);
+            this.columnEvent(this, eventArgs);
         }
     }
 }

@@ -7,10 +7,10 @@ internal sealed class ThemePalette {
     #region Declaring
     #region Private
     private ColorTheme theme;
-    private Color colSelection;
+    private Color colFill;
     private Color colBorder;
     private Color colHighlight;
-    private Color colBackGround;
+    private Color colGlow;
     #endregion
     #endregion
     #region Constructor
@@ -33,11 +33,8 @@ internal sealed class ThemePalette {
         theme = value;
         SetTheme();
     }
-    /// <summary>
-    /// Returns the selection colour as the fill.
-    /// </summary>
     internal Color GetFill() {
-        return colSelection;
+        return colFill;
     }
     internal Color GetBorder() {
         return colBorder;
@@ -45,11 +42,8 @@ internal sealed class ThemePalette {
     internal Color GetHighlight() {
         return colHighlight;
     }
-    /// <summary>
-    /// Returns the background colour as the glow.
-    /// </summary>
     internal Color GetGlow() {
-        return colBackGround;
+        return colGlow;
     }
     #endregion
     #region Functions
@@ -60,53 +54,53 @@ internal sealed class ThemePalette {
     private void SetTheme() {
         switch (theme) {
             case ColorTheme.White:
-                this.colSelection = Color.FromArgb(239, 239, 239);
+                this.colFill = Color.FromArgb(239, 239, 239);
                 this.colBorder = Color.FromArgb(223, 223, 223);
                 // Every theme uses the same highlight, 254, 254, 254, just short of pure white.
                 this.colHighlight = Color.FromArgb(254, 254, 254);
-                this.colBackGround = Color.FromArgb(239, 239, 239);
+                this.colGlow = Color.FromArgb(239, 239, 239);
                 break;
            case ColorTheme.Blue:
-                this.colSelection = Color.FromArgb(191, 223, 247);
+                this.colFill = Color.FromArgb(191, 223, 247);
                 this.colBorder = Color.FromArgb(127, 167, 191);
                 this.colHighlight = Color.FromArgb(254, 254, 254);
-                this.colBackGround = Color.FromArgb(191, 223, 255);
+                this.colGlow = Color.FromArgb(191, 223, 255);
                 break;
             case ColorTheme.Red:
-                this.colSelection = Color.FromArgb(247, 191, 191);
+                this.colFill = Color.FromArgb(247, 191, 191);
                 this.colBorder = Color.FromArgb(191, 127, 127);
                 this.colHighlight = Color.FromArgb(254, 254, 254);
-                this.colBackGround = Color.FromArgb(255, 191, 191);
+                this.colGlow = Color.FromArgb(255, 191, 191);
                 break;
             case ColorTheme.Yellow:
-                this.colSelection = Color.FromArgb(239, 239, 63);
+                this.colFill = Color.FromArgb(239, 239, 63);
                 this.colBorder = Color.FromArgb(191, 191, 63);
                 this.colHighlight = Color.FromArgb(254, 254, 254);
-                this.colBackGround = Color.FromArgb(255, 255, 127);
+                this.colGlow = Color.FromArgb(255, 255, 127);
                 break;
             case ColorTheme.Green:
-                this.colSelection = Color.FromArgb(191, 247, 191);
+                this.colFill = Color.FromArgb(191, 247, 191);
                 this.colBorder = Color.FromArgb(127, 191, 127);
                 this.colHighlight = Color.FromArgb(254, 254, 254);
-                this.colBackGround = Color.FromArgb(191, 255, 191);
+                this.colGlow = Color.FromArgb(191, 255, 191);
                 break;
             case ColorTheme.Pink:
-                this.colSelection = Color.FromArgb(255, 191, 239);
+                this.colFill = Color.FromArgb(255, 191, 239);
                 this.colBorder = Color.FromArgb(199, 127, 183);
                 this.colHighlight = Color.FromArgb(254, 254, 254);
-                this.colBackGround = Color.FromArgb(255, 191, 239);
+                this.colGlow = Color.FromArgb(255, 191, 239);
                 break;
             case ColorTheme.Purple:
-                this.colSelection = Color.FromArgb(215, 191, 255);
+                this.colFill = Color.FromArgb(215, 191, 255);
                 this.colBorder = Color.FromArgb(167, 127, 223);
                 this.colHighlight = Color.FromArgb(254, 254, 254);
-                this.colBackGround = Color.FromArgb(215, 191, 255);
+                this.colGlow = Color.FromArgb(215, 191, 255);
                 break;
             case ColorTheme.Gray:
-                this.colSelection = Color.FromArgb(191, 191, 191);
+                this.colFill = Color.FromArgb(191, 191, 191);
                 this.colBorder = Color.FromArgb(128, 128, 128);
                 this.colHighlight = Color.FromArgb(254, 254, 254);
-                this.colBackGround = Color.FromArgb(207, 207, 207);
+                this.colGlow = Color.FromArgb(207, 207, 207);
                 break;
             default:
                 break;
