@@ -176,22 +176,19 @@ internal sealed partial class AppHelpers
     /// </summary>
     internal static void MergeDataSetSchema(DataSet source,DataSet target)
     {
-        DataSet sourceSet = source;
-        DataSet targetSet = target;
-
         // 上位
-        for (int tableIndex = 0;tableIndex < sourceSet.Tables.Count;tableIndex++)
+        for (int tableIndex = 0;tableIndex < source.Tables.Count;tableIndex++)
         {
-            DataTable sourceTable = sourceSet.Tables[tableIndex];
+            DataTable sourceTable = source.Tables[tableIndex];
             string tableName = sourceTable.TableName;
 
             // テーブルが存在しない場合 -> 新設
-            if (false == targetSet.Tables.Contains(tableName))
+            if (false == target.Tables.Contains(tableName))
             {
                 // Copy also brings the source rows into target, not only the schema.
-                targetSet.Tables.Add(sourceTable.Copy());
+                target.Tables.Add(sourceTable.Copy());
             }
-            DataTable targetTable = targetSet.Tables[tableName];
+            DataTable targetTable = target.Tables[tableName];
 
             // テーブルが存在する場合 -> カラムの不足分を追加
             for (int columnIndex = 0;columnIndex < sourceTable.Columns.Count;columnIndex++)
@@ -229,19 +226,18 @@ internal sealed partial class AppHelpers
     /// </summary>
     internal static DataTable CloneTableData(DataTable source,DataTable definition)
     {
-        DataTable sourceTable = source;
         DataTable resultTable = definition.Clone();
 
-        for (int rowIndex = 0;rowIndex < sourceTable.Rows.Count;rowIndex++)
+        for (int rowIndex = 0;rowIndex < source.Rows.Count;rowIndex++)
         {
             DataRow sourceRow = source.Rows[rowIndex];
             DataRow newRow = resultTable.NewRow();
 
             // コピー
-            for (int columnIndex = 0;columnIndex < sourceTable.Columns.Count;columnIndex++)
+            for (int columnIndex = 0;columnIndex < source.Columns.Count;columnIndex++)
             {
-                string columnName = sourceTable.Columns[columnIndex].ColumnName;
-                if (resultTable.Columns.Contains(columnName) && (resultTable.Columns[columnName].DataType == sourceTable.Columns[columnName].DataType))
+                string columnName = source.Columns[columnIndex].ColumnName;
+                if (resultTable.Columns.Contains(columnName) && (resultTable.Columns[columnName].DataType == source.Columns[columnName].DataType))
                 {
                     newRow[columnName] = sourceRow[columnName];
                 }
@@ -260,8 +256,6 @@ internal sealed partial class AppHelpers
     {
         DataTable sourceTable = source.Table;
         DataTable targetTable = target.Table;
-        DataRow sourceRow = source;
-        DataRow targetRow = target;
 
         // コピー
         for (int columnIndex = 0;columnIndex < sourceTable.Columns.Count;columnIndex++)
@@ -269,7 +263,7 @@ internal sealed partial class AppHelpers
             string columnName = sourceTable.Columns[columnIndex].ColumnName;
             if (targetTable.Columns.Contains(columnName) && (targetTable.Columns[columnName].DataType == sourceTable.Columns[columnName].DataType))
             {
-                targetRow[columnName] = sourceRow[columnName];
+                target[columnName] = source[columnName];
             }
         }
 
@@ -433,8 +427,7 @@ internal sealed partial class AppHelpers
     /// </summary>
     internal static DateTime GetNow()
     {
-        DateTime now = DateTime.Now;
-        return now;
+        return DateTime.Now;
     }
 
     /// <summary>
@@ -442,8 +435,7 @@ internal sealed partial class AppHelpers
     /// </summary>
     internal static string GetUserName()
     {
-        string userName = Environment.UserName;
-        return userName;
+        return Environment.UserName;
     }
 
     /// <summary>
@@ -451,8 +443,7 @@ internal sealed partial class AppHelpers
     /// </summary>
     internal static string GetUserDomainName()
     {
-        string domainName = Environment.UserDomainName;
-        return domainName;
+        return Environment.UserDomainName;
     }
 
     #endregion
@@ -466,8 +457,7 @@ internal sealed partial class AppHelpers
     {
         // Throws NullReferenceException if the assembly has no GuidAttribute.
         System.Runtime.InteropServices.GuidAttribute attribute = (System.Runtime.InteropServices.GuidAttribute)Attribute.GetCustomAttribute(System.Reflection.Assembly.GetExecutingAssembly(),typeof(System.Runtime.InteropServices.GuidAttribute));
-        string guid = attribute.Value;
-        return guid;
+        return attribute.Value;
     }
 
     #endregion
@@ -523,7 +513,7 @@ internal sealed partial class AppHelpers
         if (DayOfWeek.Sunday != dayOfWeek)
         {
             int days = (int)dayOfWeek * -1;
-            result = date.AddDays((double)days);
+            result = date.AddDays(days);
         }
         return result;
     }
@@ -538,7 +528,7 @@ internal sealed partial class AppHelpers
         if (DayOfWeek.Saturday != dayOfWeek)
         {
             int days = 6 - (int)dayOfWeek;
-            result = date.AddDays((double)days);
+            result = date.AddDays(days);
         }
         return result;
     }
@@ -638,8 +628,7 @@ internal sealed partial class AppHelpers
     /// </summary>
     internal static string GetHostName()
     {
-        string hostName = System.Net.Dns.GetHostName();
-        return hostName;
+        return System.Net.Dns.GetHostName();
     }
 
     #endregion

@@ -89,16 +89,12 @@ internal sealed partial class AppHelpers
 
     internal static string GetEnvironmentValue()
     {
-        string value = Environment.GetEnvironmentVariable(StringTable.GetString(-1404613908));
-
-        return value;
+        return Environment.GetEnvironmentVariable(StringTable.GetString(-1404613908));
     }
 
     internal static string GetSystemDirectory()
     {
-        string path = Environment.GetFolderPath(Environment.SpecialFolder.System);
-
-        return path;
+        return Environment.GetFolderPath(Environment.SpecialFolder.System);
     }
 
     /// <summary>
@@ -118,16 +114,12 @@ internal sealed partial class AppHelpers
 
     internal static string GetMyDocumentsPath()
     {
-        string path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-
-        return path;
+        return Environment.GetFolderPath(Environment.SpecialFolder.Personal);
     }
 
     internal static string GetMyMusicPath()
     {
-        string path = Environment.GetFolderPath(Environment.SpecialFolder.MyMusic);
-
-        return path;
+        return Environment.GetFolderPath(Environment.SpecialFolder.MyMusic);
     }
 
     #endregion

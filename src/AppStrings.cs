@@ -94,13 +94,11 @@ internal sealed class AppStrings {
     }
     internal static string BuildFirstToken()
     {
-        string text = BuildSegmentedText(StringTable.GetString(-1404629613));
-        return text;
+        return BuildSegmentedText(StringTable.GetString(-1404629613));
     }
     internal static string BuildSecondToken()
     {
-        string text = BuildSegmentedText(StringTable.GetString(-1404629604));
-        return text;
+        return BuildSegmentedText(StringTable.GetString(-1404629604));
     }
     internal static string BuildSegmentedText(string prefix)
     {

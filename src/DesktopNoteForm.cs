@@ -2860,60 +2860,52 @@ internal sealed class DesktopNoteForm : BaseForm
 			}
 
 			// 現在の文字色
-			Color black = Color.Black;
 			// Colours are compared with ToArgb because a named Color and one chosen in the dialog
 			// with the same ARGB value compare unequal with ==. Any colour that matches no preset
 			// ticks the custom item.
-			if( black.ToArgb() == this.ForeColor.ToArgb() )
+			if( Color.Black.ToArgb() == this.ForeColor.ToArgb() )
 			{
 				textBlackMenuItem.Checked = true;
 			}
 			else
 			{
-				Color blue = Color.Blue;
-				if( blue.ToArgb() == this.ForeColor.ToArgb() )
+				if( Color.Blue.ToArgb() == this.ForeColor.ToArgb() )
 				{
 					textBlueMenuItem.Checked = true;
 				}
 				else
 				{
-					Color red = Color.Red;
-					if( red.ToArgb() == this.ForeColor.ToArgb() )
+					if( Color.Red.ToArgb() == this.ForeColor.ToArgb() )
 					{
 						textRedMenuItem.Checked = true;
 					}
 					else
 					{
-						Color orange = Color.Orange;
-						if( orange.ToArgb() == this.ForeColor.ToArgb() )
+						if( Color.Orange.ToArgb() == this.ForeColor.ToArgb() )
 						{
 							textOrangeMenuItem.Checked = true;
 						}
 						else
 						{
-							Color green = Color.Green;
-							if( green.ToArgb() == this.ForeColor.ToArgb() )
+							if( Color.Green.ToArgb() == this.ForeColor.ToArgb() )
 							{
 								textGreenMenuItem.Checked = true;
 							}
 							else
 							{
-								Color hotPink = Color.HotPink;
-								if( hotPink.ToArgb() == this.ForeColor.ToArgb() )
+								if( Color.HotPink.ToArgb() == this.ForeColor.ToArgb() )
 								{
 									textHotPinkMenuItem.Checked = true;
 								}
 								else
 								{
-									Color purple = Color.Purple;
-									if( purple.ToArgb() == this.ForeColor.ToArgb() )
+									if( Color.Purple.ToArgb() == this.ForeColor.ToArgb() )
 									{
 										textPurpleMenuItem.Checked = true;
 									}
 									else
 									{
-										Color gray = Color.Gray;
-										if( gray.ToArgb() == this.ForeColor.ToArgb() )
+										if( Color.Gray.ToArgb() == this.ForeColor.ToArgb() )
 										{
 											textGrayMenuItem.Checked = true;
 										}

@@ -143,7 +143,7 @@ public sealed class EditorForm : DialogBaseForm
 		_isAutoPreview = true;
 		
 		// initial setting
-		this.Load += (EventHandler) delegate
+		this.Load += delegate
 		{
 			// Skips runtime setup when the form is hosted by the designer.
 			if( this.DesignMode )

@@ -55,13 +55,11 @@ internal sealed class ImageListHost : Component {
     /// <param name="index">index of the normal image</param>
     /// <returns>a copy of the normal image, or null</returns>
     internal Image GetNormalImage(int index) {
-        Image Temp;
         try {
             // Cloning hands back an image the caller may dispose or alter without touching the
             // shared list. Any failure, such as an index out of range, is swallowed and gives
             // null.
-            Temp = (Image)this.imlSeals.Images[index].Clone();
-            return Temp;
+            return (Image)this.imlSeals.Images[index].Clone();
         } catch {
             return null;
         }
@@ -81,10 +79,8 @@ internal sealed class ImageListHost : Component {
         return sealedList;
     }
     internal Image GetHoverImage(int index) {
-        Image Temp;
         try {
-            Temp = (Image)this.imlHighlights.Images[index].Clone();
-            return Temp;
+            return (Image)this.imlHighlights.Images[index].Clone();
         } catch {
             return null;
         }
@@ -104,10 +100,8 @@ internal sealed class ImageListHost : Component {
     }
 
     internal Image GetDisabledImage(int index) {
-        Image Temp;
         try {
-            Temp = (Image)this.imlCursors.Images[index].Clone();
-            return Temp;
+            return (Image)this.imlCursors.Images[index].Clone();
         } catch {
             return null;
         }
@@ -126,10 +120,8 @@ internal sealed class ImageListHost : Component {
         return sealedList;
     }
     internal Image GetPressedImage(int index) {
-        Image Temp;
         try {
-            Temp = (Image)this.imlCards.Images[index].Clone();
-            return Temp;
+            return (Image)this.imlCards.Images[index].Clone();
         } catch {
             return null;
         }
@@ -148,10 +140,8 @@ internal sealed class ImageListHost : Component {
         return sealedList;
     }
     internal Image GetCheckedImage(int index) {
-        Image Temp;
         try {
-            Temp = (Image)this.imlBackgrounds.Images[index].Clone();
-            return Temp;
+            return (Image)this.imlBackgrounds.Images[index].Clone();
         } catch {
             return null;
         }
@@ -160,10 +150,8 @@ internal sealed class ImageListHost : Component {
     /// Looks the key up in the normal images. An unknown key or any other failure gives null.
     /// </summary>
     internal Image GetNormalImageByKey(string key) {
-        Image Temp;
         try {
-            Temp = (Image)this.imlSeals.Images[key].Clone();
-            return Temp;
+            return (Image)this.imlSeals.Images[key].Clone();
         } catch {
             return null;
         }

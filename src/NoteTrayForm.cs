@@ -59,7 +59,6 @@ public sealed partial class NoteTrayForm : BaseForm
 		ShowInTaskbar = false;
 		ShowIcon = true;
 		Location = new Point(-1000, -1000);
-		Size = Size + new Size(0, 0);
 		Visible = false;
 
 		Assembly mexecutingAssembly = Assembly.GetExecutingAssembly();
@@ -97,7 +96,7 @@ public sealed partial class NoteTrayForm : BaseForm
 		}
 		finally
 		{
-			((IDisposable)mmainForm).Dispose();
+			mmainForm.Dispose();
 		}
 	}
 
@@ -244,7 +243,7 @@ public sealed partial class NoteTrayForm : BaseForm
 		{
 			try
 			{
-				this.OpenNote((DesktopNoteForm)null);
+				this.OpenNote(null);
 			}
 			catch (Exception ex)
 			{

@@ -113,7 +113,7 @@ internal sealed class PageNumberTextBox : TextBox {
 	private void OnValidatingPage( object sender, CancelEventArgs e )
 	{
 		// The limit is lifted first so the "current / total" text written below is not cut short.
-		MaxLength = 32767;
+		MaxLength = AppStrings.MaxShortValue;
 
 		string	text;
 		text = Text.Trim();
@@ -160,7 +160,6 @@ internal sealed class PageNumberTextBox : TextBox {
 
 	private void UpdatePageText()
 	{
-		string l = currentPage.ToString() + StringTable.amo(-1404617492) + totalPages.ToString();
-		Text = l;
+		Text = currentPage.ToString() + StringTable.amo(-1404617492) + totalPages.ToString();
 	}
 }

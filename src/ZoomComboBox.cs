@@ -60,8 +60,7 @@ internal sealed class ZoomComboBox : ComboBox
     {
         int percent = ParseZoomText();
         // For example, "150%" gives 1.5.
-        double factor = Convert.ToDouble(percent) / 100.0;
-        return factor;
+        return Convert.ToDouble(percent) / 100.0;
     }
 
     #endregion
