@@ -16,31 +16,31 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 	private GroupBox	optionGroupBox;
 	private CheckBox	optionCheckBox;
 
-	private GroupBox	modeGroupBox;
-	private RadioButton	partialModeRadioButton;
-	private RadioButton	fullModeRadioButton;
+	private GroupBox	autoFadeGroupBox;
+	private RadioButton	autoFadeOffRadioButton;
+	private RadioButton	autoFadeOnRadioButton;
 
-	private GroupBox	compressionGroupBox;
-	private RadioButton	uncompressedRadioButton;
-	private RadioButton	compressedRadioButton;
+	private GroupBox	balloonGroupBox;
+	private RadioButton	balloonOffRadioButton;
+	private RadioButton	balloonOnRadioButton;
 
 	private GroupBox	outputGroupBox;
 	private Button		clearFolderButton;
-	private CheckBox	clearFolderCheckBox;
+	private CheckBox	backupCheckBox;
 	private Label		folderLabel;
 	private Button		browseFolderButton;
 	private TextBox		folderTextBox;
-	private CheckBox	clearOnExitCheckBox;
+	private CheckBox	historyCheckBox;
 	private Label		fileLabel;
 	private Button		browseFileButton;
 	private TextBox		fileTextBox;
 
 	private TabControl tabControl;
-	private bool fullMode;
-	private bool compressed;
-	private bool clearOnExit;
+	private bool autoFade;
+	private bool balloonEnabled;
+	private bool historyEnabled;
 	private string filePath;
-	private bool clearFolder;
+	private bool backupEnabled;
 	private string folderPath;
 
 	public CacheOptionsForm()
@@ -51,10 +51,10 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 
 		// Defaults chosen before the caller applies its values through the Set methods; the two
 		// CheckedChanged handlers fire here and enable the path boxes.
-		fullModeRadioButton.Checked = true;
-		compressedRadioButton.Checked = true;
-		clearOnExitCheckBox.Checked = true;
-		clearFolderCheckBox.Checked = true;
+		autoFadeOnRadioButton.Checked = true;
+		balloonOnRadioButton.Checked = true;
+		historyCheckBox.Checked = true;
+		backupCheckBox.Checked = true;
 		optionCheckBox.Checked = true;
 
 		// Cancel must be able to close the dialog even when a path box holds text that would fail
@@ -90,19 +90,19 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 		settingsTabPage = new TabPage();
 		optionGroupBox = new GroupBox();
 		optionCheckBox = new CheckBox();
-		modeGroupBox = new GroupBox();
-		partialModeRadioButton = new RadioButton();
-		fullModeRadioButton = new RadioButton();
-		compressionGroupBox = new GroupBox();
-		uncompressedRadioButton = new RadioButton();
-		compressedRadioButton = new RadioButton();
+		autoFadeGroupBox = new GroupBox();
+		autoFadeOffRadioButton = new RadioButton();
+		autoFadeOnRadioButton = new RadioButton();
+		balloonGroupBox = new GroupBox();
+		balloonOffRadioButton = new RadioButton();
+		balloonOnRadioButton = new RadioButton();
 		outputGroupBox = new GroupBox();
 		clearFolderButton = new Button();
-		clearFolderCheckBox = new CheckBox();
+		backupCheckBox = new CheckBox();
 		folderLabel = new Label();
 		browseFolderButton = new Button();
 		folderTextBox = new TextBox();
-		clearOnExitCheckBox = new CheckBox();
+		historyCheckBox = new CheckBox();
 		fileLabel = new Label();
 		browseFileButton = new Button();
 		fileTextBox = new TextBox();
@@ -111,8 +111,8 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 
 		settingsTabPage.SuspendLayout();
 		optionGroupBox.SuspendLayout();
-		modeGroupBox.SuspendLayout();
-		compressionGroupBox.SuspendLayout();
+		autoFadeGroupBox.SuspendLayout();
+		balloonGroupBox.SuspendLayout();
 		outputGroupBox.SuspendLayout();
 		tabControl.SuspendLayout();
 		SuspendLayout();
@@ -129,8 +129,8 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 
 		// settingsTabPage
 		settingsTabPage.Controls.Add( optionGroupBox );
-		settingsTabPage.Controls.Add( modeGroupBox );
-		settingsTabPage.Controls.Add( compressionGroupBox );
+		settingsTabPage.Controls.Add( autoFadeGroupBox );
+		settingsTabPage.Controls.Add( balloonGroupBox );
 		settingsTabPage.Controls.Add( outputGroupBox );
 		settingsTabPage.Location = new System.Drawing.Point( 4, 24+4);
 		settingsTabPage.Name = StringTable.amo(-1404617941);
@@ -157,69 +157,69 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 		optionCheckBox.Text = StringTable.amo(-1404618608);
 		optionCheckBox.UseVisualStyleBackColor = true;
 
-		// modeGroupBox
-		modeGroupBox.Controls.Add( partialModeRadioButton );
-		modeGroupBox.Controls.Add( fullModeRadioButton );
-		modeGroupBox.Location = new System.Drawing.Point( 12, 12 );
-		modeGroupBox.Name = StringTable.amo(-1404618563);
-		modeGroupBox.Size = new System.Drawing.Size( 484, 44 );
-		modeGroupBox.TabIndex = 0;
-		modeGroupBox.TabStop = false;
-		modeGroupBox.Text = StringTable.amo(-1404618579);
+		// autoFadeGroupBox
+		autoFadeGroupBox.Controls.Add( autoFadeOffRadioButton );
+		autoFadeGroupBox.Controls.Add( autoFadeOnRadioButton );
+		autoFadeGroupBox.Location = new System.Drawing.Point( 12, 12 );
+		autoFadeGroupBox.Name = StringTable.amo(-1404618563);
+		autoFadeGroupBox.Size = new System.Drawing.Size( 484, 44 );
+		autoFadeGroupBox.TabIndex = 0;
+		autoFadeGroupBox.TabStop = false;
+		autoFadeGroupBox.Text = StringTable.amo(-1404618579);
 
-		// partialModeRadioButton
-		partialModeRadioButton.Location = new System.Drawing.Point(248, 16 );
-		partialModeRadioButton.Name = StringTable.amo(-1404618510);
-		partialModeRadioButton.Size = new System.Drawing.Size( 224, 24 );
-		partialModeRadioButton.TabIndex = 1;
-		partialModeRadioButton.TabStop = true;
-		partialModeRadioButton.Text = StringTable.amo(-1404618527);
-		partialModeRadioButton.UseVisualStyleBackColor = true;
+		// autoFadeOffRadioButton
+		autoFadeOffRadioButton.Location = new System.Drawing.Point(248, 16 );
+		autoFadeOffRadioButton.Name = StringTable.amo(-1404618510);
+		autoFadeOffRadioButton.Size = new System.Drawing.Size( 224, 24 );
+		autoFadeOffRadioButton.TabIndex = 1;
+		autoFadeOffRadioButton.TabStop = true;
+		autoFadeOffRadioButton.Text = StringTable.amo(-1404618527);
+		autoFadeOffRadioButton.UseVisualStyleBackColor = true;
 
-		// fullModeRadioButton
-		fullModeRadioButton.Location = new System.Drawing.Point( 12, 16 );
-		fullModeRadioButton.Name = StringTable.amo(-1404618724);
-		fullModeRadioButton.Size = new System.Drawing.Size( 224, 24 );
-		fullModeRadioButton.TabIndex = 0;
-		fullModeRadioButton.TabStop = true;
-		fullModeRadioButton.Text = StringTable.amo(-1404618702);
-		fullModeRadioButton.UseVisualStyleBackColor = true;
+		// autoFadeOnRadioButton
+		autoFadeOnRadioButton.Location = new System.Drawing.Point( 12, 16 );
+		autoFadeOnRadioButton.Name = StringTable.amo(-1404618724);
+		autoFadeOnRadioButton.Size = new System.Drawing.Size( 224, 24 );
+		autoFadeOnRadioButton.TabIndex = 0;
+		autoFadeOnRadioButton.TabStop = true;
+		autoFadeOnRadioButton.Text = StringTable.amo(-1404618702);
+		autoFadeOnRadioButton.UseVisualStyleBackColor = true;
 
-		// compressionGroupBox
-		compressionGroupBox.Controls.Add( uncompressedRadioButton );
-		compressionGroupBox.Controls.Add( compressedRadioButton );
-		compressionGroupBox.Location = new System.Drawing.Point( 12, 64 );
-		compressionGroupBox.Name = StringTable.amo(-1404618705);
-		compressionGroupBox.Size = new System.Drawing.Size( 484, 44 );
-		compressionGroupBox.TabIndex = 1;
-		compressionGroupBox.TabStop = false;
-		compressionGroupBox.Text = StringTable.amo(-1404618660);
+		// balloonGroupBox
+		balloonGroupBox.Controls.Add( balloonOffRadioButton );
+		balloonGroupBox.Controls.Add( balloonOnRadioButton );
+		balloonGroupBox.Location = new System.Drawing.Point( 12, 64 );
+		balloonGroupBox.Name = StringTable.amo(-1404618705);
+		balloonGroupBox.Size = new System.Drawing.Size( 484, 44 );
+		balloonGroupBox.TabIndex = 1;
+		balloonGroupBox.TabStop = false;
+		balloonGroupBox.Text = StringTable.amo(-1404618660);
 
-		// uncompressedRadioButton
-		uncompressedRadioButton.Location = new System.Drawing.Point( 248, 16 );
-		uncompressedRadioButton.Name = StringTable.amo(-1404618645);
-		uncompressedRadioButton.Size = new System.Drawing.Size( 224, 24 );
-		uncompressedRadioButton.TabIndex = 1;
-		uncompressedRadioButton.TabStop = true;
-		uncompressedRadioButton.Text = StringTable.amo(-1404618337);
-		uncompressedRadioButton.UseVisualStyleBackColor = true;
+		// balloonOffRadioButton
+		balloonOffRadioButton.Location = new System.Drawing.Point( 248, 16 );
+		balloonOffRadioButton.Name = StringTable.amo(-1404618645);
+		balloonOffRadioButton.Size = new System.Drawing.Size( 224, 24 );
+		balloonOffRadioButton.TabIndex = 1;
+		balloonOffRadioButton.TabStop = true;
+		balloonOffRadioButton.Text = StringTable.amo(-1404618337);
+		balloonOffRadioButton.UseVisualStyleBackColor = true;
 
-		// compressedRadioButton
-		compressedRadioButton.Location = new System.Drawing.Point( 12, 16 );
-		compressedRadioButton.Name = StringTable.amo(-1404618308);
-		compressedRadioButton.Size = new System.Drawing.Size( 224, 24 );
-		compressedRadioButton.TabIndex = 0;
-		compressedRadioButton.TabStop = true;
-		compressedRadioButton.Text = StringTable.amo(-1404618284);
-		compressedRadioButton.UseVisualStyleBackColor = true;
+		// balloonOnRadioButton
+		balloonOnRadioButton.Location = new System.Drawing.Point( 12, 16 );
+		balloonOnRadioButton.Name = StringTable.amo(-1404618308);
+		balloonOnRadioButton.Size = new System.Drawing.Size( 224, 24 );
+		balloonOnRadioButton.TabIndex = 0;
+		balloonOnRadioButton.TabStop = true;
+		balloonOnRadioButton.Text = StringTable.amo(-1404618284);
+		balloonOnRadioButton.UseVisualStyleBackColor = true;
 
 		// outputGroupBox
 		outputGroupBox.Controls.Add( clearFolderButton );
-		outputGroupBox.Controls.Add( clearFolderCheckBox );
+		outputGroupBox.Controls.Add( backupCheckBox );
 		outputGroupBox.Controls.Add( folderLabel );
 		outputGroupBox.Controls.Add( browseFolderButton );
 		outputGroupBox.Controls.Add( folderTextBox );
-		outputGroupBox.Controls.Add( clearOnExitCheckBox );
+		outputGroupBox.Controls.Add( historyCheckBox );
 		outputGroupBox.Controls.Add( fileLabel );
 		outputGroupBox.Controls.Add( browseFileButton );
 		outputGroupBox.Controls.Add( fileTextBox );
@@ -239,14 +239,14 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 		clearFolderButton.UseVisualStyleBackColor = true;
 		clearFolderButton.Click += new System.EventHandler(this.ClearFolderButton_Click);
 
-		// clearFolderCheckBox
-		clearFolderCheckBox.Location = new System.Drawing.Point( 12, 84 );
-		clearFolderCheckBox.Name = StringTable.amo(-1404618409);
-		clearFolderCheckBox.Size = new System.Drawing.Size( 460, 24 );
-		clearFolderCheckBox.TabIndex = 4;
-		clearFolderCheckBox.Text = StringTable.amo(-1404618428);
-		clearFolderCheckBox.UseVisualStyleBackColor = true;
-		clearFolderCheckBox.CheckedChanged += new System.EventHandler(this.ClearFolderCheckBox_CheckedChanged);
+		// backupCheckBox
+		backupCheckBox.Location = new System.Drawing.Point( 12, 84 );
+		backupCheckBox.Name = StringTable.amo(-1404618409);
+		backupCheckBox.Size = new System.Drawing.Size( 460, 24 );
+		backupCheckBox.TabIndex = 4;
+		backupCheckBox.Text = StringTable.amo(-1404618428);
+		backupCheckBox.UseVisualStyleBackColor = true;
+		backupCheckBox.CheckedChanged += new System.EventHandler(this.BackupCheckBox_CheckedChanged);
 
 		// folderLabel
 		folderLabel.Location = new System.Drawing.Point( 12, 108 );
@@ -271,14 +271,14 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 		folderTextBox.Size = new System.Drawing.Size( 432, 19 );
 		folderTextBox.TabIndex = 6;
 
-		// clearOnExitCheckBox
-		clearOnExitCheckBox.Location = new System.Drawing.Point( 12, 16 );
-		clearOnExitCheckBox.Name = StringTable.amo(-1404616985);
-		clearOnExitCheckBox.Size = new System.Drawing.Size( 460, 24 );
-		clearOnExitCheckBox.TabIndex = 0;
-		clearOnExitCheckBox.Text = StringTable.amo(-1404617190);
-		clearOnExitCheckBox.UseVisualStyleBackColor = true;
-		clearOnExitCheckBox.CheckedChanged += new System.EventHandler(this.ClearOnExitCheckBox_CheckedChanged);
+		// historyCheckBox
+		historyCheckBox.Location = new System.Drawing.Point( 12, 16 );
+		historyCheckBox.Name = StringTable.amo(-1404616985);
+		historyCheckBox.Size = new System.Drawing.Size( 460, 24 );
+		historyCheckBox.TabIndex = 0;
+		historyCheckBox.Text = StringTable.amo(-1404617190);
+		historyCheckBox.UseVisualStyleBackColor = true;
+		historyCheckBox.CheckedChanged += new System.EventHandler(this.HistoryCheckBox_CheckedChanged);
 
 		// fileLabel
 		fileLabel.Location = new System.Drawing.Point( 12, 40 );
@@ -332,8 +332,8 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 
 		settingsTabPage.ResumeLayout(false);
 		optionGroupBox.ResumeLayout(false);
-		modeGroupBox.ResumeLayout(false);
-		compressionGroupBox.ResumeLayout(false);
+		autoFadeGroupBox.ResumeLayout(false);
+		balloonGroupBox.ResumeLayout(false);
 		outputGroupBox.ResumeLayout(false);
 		outputGroupBox.PerformLayout();
 		tabControl.ResumeLayout(false);
@@ -371,13 +371,13 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 	/// The file box and its browse button stay usable only while the checkbox is ticked, so a
 	/// disabled path is never edited.
 	/// </summary>
-	private void ClearOnExitCheckBox_CheckedChanged( object sender, EventArgs e )
+	private void HistoryCheckBox_CheckedChanged( object sender, EventArgs e )
 	{
 		try
 		{
 			Cursor = Cursors.WaitCursor;
 
-			bool enabled = clearOnExitCheckBox.Checked;
+			bool enabled = historyCheckBox.Checked;
 			fileTextBox.Enabled = enabled;
 			browseFileButton.Enabled = enabled;
 		}
@@ -394,13 +394,13 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 	/// <summary>
 	/// Same rule for the folder box and its browse button.
 	/// </summary>
-	private void ClearFolderCheckBox_CheckedChanged( object sender, EventArgs e )
+	private void BackupCheckBox_CheckedChanged( object sender, EventArgs e )
 	{
 		try
 		{
 			Cursor = Cursors.WaitCursor;
 
-			bool enabled = clearFolderCheckBox.Checked;
+			bool enabled = backupCheckBox.Checked;
 			folderTextBox.Enabled = enabled;
 			browseFolderButton.Enabled = enabled;
 		}
@@ -558,7 +558,7 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 	/// </summary>
 	protected override bool ValidatePaths()
 	{
-		if( clearOnExitCheckBox.Checked )
+		if( historyCheckBox.Checked )
 		{
 			string	path = fileTextBox.Text;
 
@@ -588,7 +588,7 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 			}
 		}
 
-		if( clearFolderCheckBox.Checked )
+		if( backupCheckBox.Checked )
 		{
 			string	path = folderTextBox.Text;
 
@@ -616,57 +616,57 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 	/// <summary>
 	/// Reads the radio buttons each time; the field only mirrors the last value read or set.
 	/// </summary>
-	internal bool IsFullMode()
+	internal bool IsAutoFade()
 	{
-		fullMode = false;
+		autoFade = false;
 
-		if( fullModeRadioButton.Checked )
+		if( autoFadeOnRadioButton.Checked )
 		{
-			fullMode = true;
+			autoFade = true;
 		}
 
-		return fullMode;
+		return autoFade;
 	}
 
 	/// <summary>
-	/// false selects the partial radio button; the group keeps exactly one checked.
+	/// false selects the off radio button; the group keeps exactly one checked.
 	/// </summary>
-	internal void SetFullMode( bool value )
+	internal void SetAutoFade( bool value )
 	{
-		fullMode = value;
+		autoFade = value;
 
-		if( fullMode )
+		if( autoFade )
 		{
-			fullModeRadioButton.Checked = true;
+			autoFadeOnRadioButton.Checked = true;
 		}
 		else
 		{
-			partialModeRadioButton.Checked = true;
+			autoFadeOffRadioButton.Checked = true;
 		}
 	}
 
-	internal bool IsCompressed()
+	internal bool IsBalloonEnabled()
 	{
-		compressed = false;
+		balloonEnabled = false;
 
-		if( compressedRadioButton.Checked )
+		if( balloonOnRadioButton.Checked )
 		{
-			compressed = true;
+			balloonEnabled = true;
 		}
 
-		return compressed;
+		return balloonEnabled;
 	}
 
-	internal void SetCompressed( bool value )
+	internal void SetBalloonEnabled( bool value )
 	{
-		compressed = value;
-		if( compressed )
+		balloonEnabled = value;
+		if( balloonEnabled )
 		{
-			compressedRadioButton.Checked = true;
+			balloonOnRadioButton.Checked = true;
 		}
 		else
 		{
-			uncompressedRadioButton.Checked = true;
+			balloonOffRadioButton.Checked = true;
 		}
 	}
 
@@ -674,16 +674,16 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 	/// The Get and Set pairs below read and write the controls directly, so values are current even
 	/// before OK.
 	/// </summary>
-	internal bool IsClearOnExit()
+	internal bool IsHistoryEnabled()
 	{
-		clearOnExit = clearOnExitCheckBox.Checked;
-		return clearOnExit;
+		historyEnabled = historyCheckBox.Checked;
+		return historyEnabled;
 	}
 
-	internal void SetClearOnExit( bool value )
+	internal void SetHistoryEnabled( bool value )
 	{
-		clearOnExit = value;
-		clearOnExitCheckBox.Checked = clearOnExit;
+		historyEnabled = value;
+		historyCheckBox.Checked = historyEnabled;
 	}
 
 	internal string GetFilePath()
@@ -698,16 +698,16 @@ public sealed class CacheOptionsForm : DialogBaseForm {
 		fileTextBox.Text = filePath;
 	}
 
-	internal bool IsClearFolder()
+	internal bool IsBackupEnabled()
 	{
-		clearFolder = clearFolderCheckBox.Checked;
-		return clearFolder;
+		backupEnabled = backupCheckBox.Checked;
+		return backupEnabled;
 	}
 
-	internal void SetClearFolder( bool value )
+	internal void SetBackupEnabled( bool value )
 	{
-		clearFolder = value;
-		clearFolderCheckBox.Checked = clearFolder;
+		backupEnabled = value;
+		backupCheckBox.Checked = backupEnabled;
 	}
 
 	internal string GetFolderPath()

@@ -645,25 +645,25 @@ public sealed partial class NoteTrayForm : BaseForm
 
 	/// <summary>
 	/// On OK it returns true with the editor's texts in the table. The style entries are added only
-	/// when a preview window exists, and statusOfChangeOK reports that. The "width" and "height"
+	/// when a preview window exists, and hasStyle reports that. The "width" and "height"
 	/// entries hold the preview's saved left and top; OpenNote and EditNote read them back as the
 	/// position.
 	/// </summary>
-	private bool ShowNewNoteEditor(out bool statusOfChangeOK, out Hashtable fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave, BaseForm parentForm)
+	private bool ShowNewNoteEditor(out bool hasStyle, out Hashtable noteValues, BaseForm parentForm)
 	{
 		bool mnotifyIconContextMenuStripEnabled = contextMenuStrip.Enabled;
-		statusOfChangeOK = false;
-		fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave = new Hashtable();
-		EditorForm mafUI = new EditorForm();
-		mafUI.SetModified(true);
+		hasStyle = false;
+		noteValues = new Hashtable();
+		EditorForm meditorForm = new EditorForm();
+		meditorForm.SetModified(true);
 		bool mcanAutoSave = this.GetSetting(StringTable.Get(-1404625944), true);
-		mafUI.SetAutoPreview(mcanAutoSave);
-		DesktopNoteForm mfontAndColorAndCoordinatesOfMemoAndAlignment = mafUI.GetPreviewWindow();
+		meditorForm.SetAutoPreview(mcanAutoSave);
+		DesktopNoteForm mpreview = meditorForm.GetPreviewWindow();
 		try
 		{
 			if (parentForm != null)
 			{
-				parentForm.SetActiveDialog(mafUI);
+				parentForm.SetActiveDialog(meditorForm);
 			}
 			// Menus are only switched off and back on when they were on at entry. A nested dialog
 			// therefore leaves them off for its caller.
@@ -671,30 +671,30 @@ public sealed partial class NoteTrayForm : BaseForm
 			{
 				this.SetMenusEnabled(false);
 			}
-			if (DialogResult.Cancel == mafUI.ShowDialog(this))
+			if (DialogResult.Cancel == meditorForm.ShowDialog(this))
 			{
 				return false;
 			}
-			string mtext = mafUI.GetTitle();
-			string mbody = mafUI.GetBody();
-			string mpath = mafUI.GetPath();
-			mfontAndColorAndCoordinatesOfMemoAndAlignment = mafUI.GetPreviewWindow();
-			fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("creationtime", mtext);
-			fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("modifiedtime", mbody);
-			fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("deadline", mpath);
+			string mtext = meditorForm.GetTitle();
+			string mbody = meditorForm.GetBody();
+			string mpath = meditorForm.GetPath();
+			mpreview = meditorForm.GetPreviewWindow();
+			noteValues.Add("creationtime", mtext);
+			noteValues.Add("modifiedtime", mbody);
+			noteValues.Add("deadline", mpath);
 			try
 			{
-				if (mfontAndColorAndCoordinatesOfMemoAndAlignment != null)
+				if (mpreview != null)
 				{
-					statusOfChangeOK = true;
-					fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("AutoSave", mfontAndColorAndCoordinatesOfMemoAndAlignment.GetColorChoice());
-					fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("alignment", mfontAndColorAndCoordinatesOfMemoAndAlignment.GetTextAlignment());
-					fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("borderstyle", mfontAndColorAndCoordinatesOfMemoAndAlignment.GetVerticalAlignment());
-					fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("font", mfontAndColorAndCoordinatesOfMemoAndAlignment.GetTextFont());
-					fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("width", mfontAndColorAndCoordinatesOfMemoAndAlignment.GetSavedLeft());
-					fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("height", mfontAndColorAndCoordinatesOfMemoAndAlignment.GetSavedTop());
-					fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("size", mfontAndColorAndCoordinatesOfMemoAndAlignment.Size);
-					fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("forecolor", mfontAndColorAndCoordinatesOfMemoAndAlignment.ForeColor);
+					hasStyle = true;
+					noteValues.Add("AutoSave", mpreview.GetColorChoice());
+					noteValues.Add("alignment", mpreview.GetTextAlignment());
+					noteValues.Add("borderstyle", mpreview.GetVerticalAlignment());
+					noteValues.Add("font", mpreview.GetTextFont());
+					noteValues.Add("width", mpreview.GetSavedLeft());
+					noteValues.Add("height", mpreview.GetSavedTop());
+					noteValues.Add("size", mpreview.Size);
+					noteValues.Add("forecolor", mpreview.ForeColor);
 				}
 			}
 			catch
@@ -710,12 +710,12 @@ public sealed partial class NoteTrayForm : BaseForm
 			}
 			try
 			{
-				mafUI.Dispose();
-				mafUI = null;
-				if (mfontAndColorAndCoordinatesOfMemoAndAlignment != null)
+				meditorForm.Dispose();
+				meditorForm = null;
+				if (mpreview != null)
 				{
-					mfontAndColorAndCoordinatesOfMemoAndAlignment.Dispose();
-					mfontAndColorAndCoordinatesOfMemoAndAlignment = null;
+					mpreview.Dispose();
+					mpreview = null;
 				}
 			}
 			catch
@@ -728,55 +728,55 @@ public sealed partial class NoteTrayForm : BaseForm
 		}
 	}
 
-	private bool ShowNoteEditor(DesktopNoteForm memo, out bool statusOfChangeOK, out Hashtable fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave, BaseForm parentForm)
+	private bool ShowNoteEditor(DesktopNoteForm memo, out bool hasStyle, out Hashtable noteValues, BaseForm parentForm)
 	{
 		bool mnotifyIconContextMenuStripEnabled = contextMenuStrip.Enabled;
-		statusOfChangeOK = false;
-		fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave = new Hashtable();
-		EditorForm mafUI = new EditorForm();
-		mafUI.SetModified(false);
-		mafUI.SetTitle(memo.GetBodyText());
-		mafUI.SetBody(memo.GetHeadingText());
-		mafUI.SetPath(memo.GetLinkText());
-		mafUI.SetAnchorWindow(memo);
-		mafUI.StartPosition = FormStartPosition.CenterParent;
+		hasStyle = false;
+		noteValues = new Hashtable();
+		EditorForm meditorForm = new EditorForm();
+		meditorForm.SetModified(false);
+		meditorForm.SetTitle(memo.GetBodyText());
+		meditorForm.SetBody(memo.GetHeadingText());
+		meditorForm.SetPath(memo.GetLinkText());
+		meditorForm.SetAnchorWindow(memo);
+		meditorForm.StartPosition = FormStartPosition.CenterParent;
 		bool mcanAutoSave = this.GetSetting(StringTable.Get(-1404625944), true);
-		mafUI.SetAutoPreview(mcanAutoSave);
-		DesktopNoteForm mfontAndColorAndCoordinatesOfMemoAndAlignment = mafUI.GetPreviewWindow();
+		meditorForm.SetAutoPreview(mcanAutoSave);
+		DesktopNoteForm mpreview = meditorForm.GetPreviewWindow();
 		try
 		{
 			if (parentForm != null)
 			{
-				parentForm.SetActiveDialog(mafUI);
+				parentForm.SetActiveDialog(meditorForm);
 			}
 			if (mnotifyIconContextMenuStripEnabled)
 			{
 				this.SetMenusEnabled(false);
 			}
-			if (DialogResult.Cancel == mafUI.ShowDialog(memo))
+			if (DialogResult.Cancel == meditorForm.ShowDialog(memo))
 			{
 				return false;
 			}
-			string mtext = mafUI.GetTitle();
-			string mbody = mafUI.GetBody();
-			string mpath = mafUI.GetPath();
-			mfontAndColorAndCoordinatesOfMemoAndAlignment = mafUI.GetPreviewWindow();
-			fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("creationtime", mtext);
-			fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("modifiedtime", mbody);
-			fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("deadline", mpath);
+			string mtext = meditorForm.GetTitle();
+			string mbody = meditorForm.GetBody();
+			string mpath = meditorForm.GetPath();
+			mpreview = meditorForm.GetPreviewWindow();
+			noteValues.Add("creationtime", mtext);
+			noteValues.Add("modifiedtime", mbody);
+			noteValues.Add("deadline", mpath);
 			try
 			{
-				if (mfontAndColorAndCoordinatesOfMemoAndAlignment != null)
+				if (mpreview != null)
 				{
-					statusOfChangeOK = true;
-					fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("AutoSave", mfontAndColorAndCoordinatesOfMemoAndAlignment.GetColorChoice());
-					fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("alignment", mfontAndColorAndCoordinatesOfMemoAndAlignment.GetTextAlignment());
-					fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("borderstyle", mfontAndColorAndCoordinatesOfMemoAndAlignment.GetVerticalAlignment());
-					fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("font", mfontAndColorAndCoordinatesOfMemoAndAlignment.GetTextFont());
-					fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("width", mfontAndColorAndCoordinatesOfMemoAndAlignment.GetSavedLeft());
-					fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("height", mfontAndColorAndCoordinatesOfMemoAndAlignment.GetSavedTop());
-					fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("size", mfontAndColorAndCoordinatesOfMemoAndAlignment.Size);
-					fontAndColorAndCoordinatesOfMemoAndAlignmentAndBorderStyleAndAutoSave.Add("forecolor", mfontAndColorAndCoordinatesOfMemoAndAlignment.ForeColor);
+					hasStyle = true;
+					noteValues.Add("AutoSave", mpreview.GetColorChoice());
+					noteValues.Add("alignment", mpreview.GetTextAlignment());
+					noteValues.Add("borderstyle", mpreview.GetVerticalAlignment());
+					noteValues.Add("font", mpreview.GetTextFont());
+					noteValues.Add("width", mpreview.GetSavedLeft());
+					noteValues.Add("height", mpreview.GetSavedTop());
+					noteValues.Add("size", mpreview.Size);
+					noteValues.Add("forecolor", mpreview.ForeColor);
 				}
 			}
 			catch
@@ -792,12 +792,12 @@ public sealed partial class NoteTrayForm : BaseForm
 			}
 			try
 			{
-				mafUI.Dispose();
-				mafUI = null;
-				if (mfontAndColorAndCoordinatesOfMemoAndAlignment != null)
+				meditorForm.Dispose();
+				meditorForm = null;
+				if (mpreview != null)
 				{
-					mfontAndColorAndCoordinatesOfMemoAndAlignment.Dispose();
-					mfontAndColorAndCoordinatesOfMemoAndAlignment = null;
+					mpreview.Dispose();
+					mpreview = null;
 				}
 			}
 			catch
@@ -1046,21 +1046,21 @@ public sealed partial class NoteTrayForm : BaseForm
 			}
 			if (!settingsForm.Visible)
 			{
-				settingsForm.SetFullMode(this.GetSetting(StringTable.Get(-1404625944), true));
-				settingsForm.SetCompressed(this.GetSetting(StringTable.Get(-1404626155), true));
-				settingsForm.SetClearOnExit(this.GetSetting(StringTable.Get(-1404626122), true));
+				settingsForm.SetAutoFade(this.GetSetting(StringTable.Get(-1404625944), true));
+				settingsForm.SetBalloonEnabled(this.GetSetting(StringTable.Get(-1404626155), true));
+				settingsForm.SetHistoryEnabled(this.GetSetting(StringTable.Get(-1404626122), true));
 				settingsForm.SetFilePath(this.GetSetting(StringTable.Get(-1404626131), string.Empty));
-				settingsForm.SetClearFolder(this.GetSetting(StringTable.Get(-1404626109), true));
+				settingsForm.SetBackupEnabled(this.GetSetting(StringTable.Get(-1404626109), true));
 				settingsForm.SetFolderPath(this.GetSetting(StringTable.Get(-1404626061), string.Empty));
 				if (DialogResult.Cancel == settingsForm.ShowDialog(this))
 				{
 					return;
 				}
-				mdr[StringTable.Get(-1404625944)] = settingsForm.IsFullMode();
-				mdr[StringTable.Get(-1404626155)] = settingsForm.IsCompressed();
-				mdr[StringTable.Get(-1404626122)] = settingsForm.IsClearOnExit();
+				mdr[StringTable.Get(-1404625944)] = settingsForm.IsAutoFade();
+				mdr[StringTable.Get(-1404626155)] = settingsForm.IsBalloonEnabled();
+				mdr[StringTable.Get(-1404626122)] = settingsForm.IsHistoryEnabled();
 				mdr[StringTable.Get(-1404626131)] = settingsForm.GetFilePath();
-				mdr[StringTable.Get(-1404626109)] = settingsForm.IsClearFolder();
+				mdr[StringTable.Get(-1404626109)] = settingsForm.IsBackupEnabled();
 				mdr[StringTable.Get(-1404626061)] = settingsForm.GetFolderPath();
 			}
 			else
@@ -1073,7 +1073,7 @@ public sealed partial class NoteTrayForm : BaseForm
 			for (int i = 0; i < this.notes.Count; i++)
 			{
 				DesktopNoteForm mmemo = (DesktopNoteForm)this.notes[i];
-				mmemo.SetBalloonEnabled(settingsForm.IsCompressed());
+				mmemo.SetBalloonEnabled(settingsForm.IsBalloonEnabled());
 			}
 			if (saveChanges)
 			{
@@ -1206,9 +1206,9 @@ public sealed partial class NoteTrayForm : BaseForm
 
 			if (sourceDataRow == null)
 			{
-				bool mstatusOfChangeOK = false;
-				Hashtable mfontAndColorAndCoordinatesOfMemoAndAlignment;
-				if (!this.ShowNewNoteEditor(out mstatusOfChangeOK, out mfontAndColorAndCoordinatesOfMemoAndAlignment, parentForm))
+				bool mhasStyle = false;
+				Hashtable mnoteValues;
+				if (!this.ShowNewNoteEditor(out mhasStyle, out mnoteValues, parentForm))
 				{
 					return;
 				}
@@ -1217,26 +1217,26 @@ public sealed partial class NoteTrayForm : BaseForm
 				DesktopNoteForm mmemo = new DesktopNoteForm(this);
 				mmemo.AddDismissedHandler(new EventHandler(this.note_Dismissed));
 				mmemo.SetTag(mtext);
-				mmemo.SetBodyText(mfontAndColorAndCoordinatesOfMemoAndAlignment["creationtime"].ToString());
-				mmemo.SetHeadingText(mfontAndColorAndCoordinatesOfMemoAndAlignment["modifiedtime"].ToString());
-				mmemo.SetLinkText(mfontAndColorAndCoordinatesOfMemoAndAlignment["deadline"].ToString());
+				mmemo.SetBodyText(mnoteValues["creationtime"].ToString());
+				mmemo.SetHeadingText(mnoteValues["modifiedtime"].ToString());
+				mmemo.SetLinkText(mnoteValues["deadline"].ToString());
 				Point mp = AppHelpers.GetCenteredPoint(mmemo.Width, mmemo.Height);
 				mmemo.SetSavedLeft(mp.X);
 				mmemo.SetSavedTop(mp.Y);
 				mmemo.Left = mp.X;
 				mmemo.Top = mp.Y;
-				if (mstatusOfChangeOK)
+				if (mhasStyle)
 				{
-					mmemo.SetColorChoice((ColorTheme)(int)mfontAndColorAndCoordinatesOfMemoAndAlignment["AutoSave"]);
-					mmemo.ForeColor = (Color)mfontAndColorAndCoordinatesOfMemoAndAlignment["forecolor"];
-					mmemo.SetTextAlignment((HorizontalAlignment)mfontAndColorAndCoordinatesOfMemoAndAlignment["alignment"]);
-					mmemo.SetVerticalAlignment((NoteFrame)mfontAndColorAndCoordinatesOfMemoAndAlignment["borderstyle"]);
-					mmemo.SetTextFont((Font)mfontAndColorAndCoordinatesOfMemoAndAlignment["font"]);
-					mmemo.SetSavedLeft((int)mfontAndColorAndCoordinatesOfMemoAndAlignment["width"]);
+					mmemo.SetColorChoice((ColorTheme)(int)mnoteValues["AutoSave"]);
+					mmemo.ForeColor = (Color)mnoteValues["forecolor"];
+					mmemo.SetTextAlignment((HorizontalAlignment)mnoteValues["alignment"]);
+					mmemo.SetVerticalAlignment((NoteFrame)mnoteValues["borderstyle"]);
+					mmemo.SetTextFont((Font)mnoteValues["font"]);
+					mmemo.SetSavedLeft((int)mnoteValues["width"]);
 					mmemo.Left = mmemo.GetSavedLeft();
-					mmemo.SetSavedTop((int)mfontAndColorAndCoordinatesOfMemoAndAlignment["height"]);
+					mmemo.SetSavedTop((int)mnoteValues["height"]);
 					mmemo.Top = mmemo.GetSavedTop();
-					mmemo.Size = (Size)mfontAndColorAndCoordinatesOfMemoAndAlignment["size"];
+					mmemo.Size = (Size)mnoteValues["size"];
 				}
 				// The row must exist before UpdateNoteRow, which throws when it finds no match for
 				// the key.
@@ -1361,28 +1361,28 @@ public sealed partial class NoteTrayForm : BaseForm
 				this.SetMenusEnabled(false);
 			}
 			memo.GetHeadingText();
-			bool mstatusOfChangeOK = false;
-			Hashtable mfontAndColorAndCoordinatesOfMemoAndAlignment;
-			if (!this.ShowNoteEditor(memo, out mstatusOfChangeOK, out mfontAndColorAndCoordinatesOfMemoAndAlignment, parentForm))
+			bool mhasStyle = false;
+			Hashtable mnoteValues;
+			if (!this.ShowNoteEditor(memo, out mhasStyle, out mnoteValues, parentForm))
 			{
 				return;
 			}
 			DesktopNoteForm mmemo = memo;
-			mmemo.SetBodyText(mfontAndColorAndCoordinatesOfMemoAndAlignment["creationtime"].ToString());
-			mmemo.SetHeadingText(mfontAndColorAndCoordinatesOfMemoAndAlignment["modifiedtime"].ToString());
-			mmemo.SetLinkText(mfontAndColorAndCoordinatesOfMemoAndAlignment["deadline"].ToString());
-			if (mstatusOfChangeOK)
+			mmemo.SetBodyText(mnoteValues["creationtime"].ToString());
+			mmemo.SetHeadingText(mnoteValues["modifiedtime"].ToString());
+			mmemo.SetLinkText(mnoteValues["deadline"].ToString());
+			if (mhasStyle)
 			{
-				mmemo.SetColorChoice((ColorTheme)(int)mfontAndColorAndCoordinatesOfMemoAndAlignment["AutoSave"]);
-				mmemo.SetTextAlignment((HorizontalAlignment)mfontAndColorAndCoordinatesOfMemoAndAlignment["alignment"]);
-				mmemo.SetVerticalAlignment((NoteFrame)mfontAndColorAndCoordinatesOfMemoAndAlignment["borderstyle"]);
-				mmemo.SetTextFont((Font)mfontAndColorAndCoordinatesOfMemoAndAlignment["font"]);
-				mmemo.SetSavedLeft((int)mfontAndColorAndCoordinatesOfMemoAndAlignment["width"]);
+				mmemo.SetColorChoice((ColorTheme)(int)mnoteValues["AutoSave"]);
+				mmemo.SetTextAlignment((HorizontalAlignment)mnoteValues["alignment"]);
+				mmemo.SetVerticalAlignment((NoteFrame)mnoteValues["borderstyle"]);
+				mmemo.SetTextFont((Font)mnoteValues["font"]);
+				mmemo.SetSavedLeft((int)mnoteValues["width"]);
 				mmemo.Left = mmemo.GetSavedLeft();
-				mmemo.SetSavedTop((int)mfontAndColorAndCoordinatesOfMemoAndAlignment["height"]);
+				mmemo.SetSavedTop((int)mnoteValues["height"]);
 				mmemo.Top = mmemo.GetSavedTop();
-				mmemo.Size = (Size)mfontAndColorAndCoordinatesOfMemoAndAlignment["size"];
-				mmemo.ForeColor = (Color)mfontAndColorAndCoordinatesOfMemoAndAlignment["forecolor"];
+				mmemo.Size = (Size)mnoteValues["size"];
+				mmemo.ForeColor = (Color)mnoteValues["forecolor"];
 			}
 			this.UpdateNoteRow(mmemo.GetTag(), mmemo.Left, mmemo.Top, mmemo.Width, mmemo.Height, mmemo.GetColorChoice(), mmemo.ForeColor, mmemo.GetTextFont(), mmemo.GetTextAlignment(), mmemo.GetVerticalAlignment(), mmemo.GetBodyText(), mmemo.GetHeadingText(), mmemo.GetLinkText());
 			bool myakinMappou = this.GetSetting(StringTable.Get(-1404625944), true);

@@ -92,11 +92,11 @@ public class DialogTests
 		string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 		string file = Path.Combine(folder, "log.txt");
 		CacheOptionsForm dialog = new CacheOptionsForm();
-		dialog.SetFullMode(false);
-		dialog.SetCompressed(false);
-		dialog.SetClearOnExit(true);
+		dialog.SetAutoFade(false);
+		dialog.SetBalloonEnabled(false);
+		dialog.SetHistoryEnabled(true);
 		dialog.SetFilePath("/proc/version/x/log.txt");
-		dialog.SetClearFolder(true);
+		dialog.SetBackupEnabled(true);
 		dialog.SetFolderPath(Path.Combine(folder, "cache"));
 		DialogResult result = DialogResult.None;
 		string warning = null;
@@ -108,9 +108,9 @@ public class DialogTests
 			() => Ui.Click(dialog, "OkButton"));
 		Assert.Equal("K1404617544", warning);
 		Assert.Equal(DialogResult.OK, result);
-		Assert.False(dialog.IsFullMode());
-		Assert.False(dialog.IsCompressed());
-		Assert.True(dialog.IsClearOnExit());
+		Assert.False(dialog.IsAutoFade());
+		Assert.False(dialog.IsBalloonEnabled());
+		Assert.True(dialog.IsHistoryEnabled());
 		Assert.Equal(file, dialog.GetFilePath());
 		Assert.True(File.Exists(file));
 		Assert.True(Directory.Exists(dialog.GetFolderPath()));

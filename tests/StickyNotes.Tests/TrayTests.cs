@@ -174,15 +174,15 @@ public class TrayTests : IDisposable
 	{
 		string folder = Path.Combine(home, "backup");
 		Start(() => Menu("settingsToolStripMenuItem"),
-			() => { CacheOptionsForm form = Open<CacheOptionsForm>(); form.SetFullMode(false); form.SetFolderPath(folder); },
+			() => { CacheOptionsForm form = Open<CacheOptionsForm>(); form.SetAutoFade(false); form.SetFolderPath(folder); },
 			() => Ui.Click(Open<CacheOptionsForm>(), "OkButton"));
 		Assert.Equal("False", Settings(ReadData())["K1404625944"].ToString());
-		bool fullMode = true;
+		bool autoFade = true;
 		string folderRead = null;
 		Start(() => Menu("settingsToolStripMenuItem"),
-			() => { CacheOptionsForm form = Open<CacheOptionsForm>(); fullMode = form.IsFullMode(); folderRead = form.GetFolderPath(); },
+			() => { CacheOptionsForm form = Open<CacheOptionsForm>(); autoFade = form.IsAutoFade(); folderRead = form.GetFolderPath(); },
 			() => Ui.Click(Open<CacheOptionsForm>(), "CancelButton"));
-		Assert.False(fullMode);
+		Assert.False(autoFade);
 		Assert.Equal(folder, folderRead);
 	}
 
