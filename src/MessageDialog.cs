@@ -10,9 +10,9 @@ public sealed class MessageDialog : BaseForm
 {
 	private System.ComponentModel.IContainer UmContainer = null;
 	private System.Windows.Forms.Button UxCancel;
-	private System.Windows.Forms.Label OLabelMsg;
+	private System.Windows.Forms.Label UxLabelMsg;
 	private System.Windows.Forms.Panel UxPanel;
-	private TwoToneDivider divline2;
+	private TwoToneDivider UxDivider;
 	
 	private string UcText;
 	private System.Windows.Forms.MessageBoxIcon		UcIcon;
@@ -52,9 +52,9 @@ public sealed class MessageDialog : BaseForm
 		//--- コンポーネントの初期化 ---//
 		
 		this.UxCancel = new System.Windows.Forms.Button();
-		this.OLabelMsg = new System.Windows.Forms.Label();
+		this.UxLabelMsg = new System.Windows.Forms.Label();
 		this.UxPanel = new System.Windows.Forms.Panel();
-		this.divline2 = new TwoToneDivider();
+		this.UxDivider = new TwoToneDivider();
 		
 		this.SuspendLayout ();
 		
@@ -70,13 +70,13 @@ public sealed class MessageDialog : BaseForm
 		
 		//--- メッセージ表示ラベル ---//
 
-		this.OLabelMsg.Anchor = ( (System.Windows.Forms.AnchorStyles)( ( ( ( System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom )
+		this.UxLabelMsg.Anchor = ( (System.Windows.Forms.AnchorStyles)( ( ( ( System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom )
 				| System.Windows.Forms.AnchorStyles.Left )
 				| System.Windows.Forms.AnchorStyles.Right ) ) );
-		this.OLabelMsg.Location = new System.Drawing.Point (56, 16);
-		this.OLabelMsg.Name = "oLabelMsg";
-		this.OLabelMsg.Size = new System.Drawing.Size (446, 76);
-		this.OLabelMsg.TabIndex = 1;
+		this.UxLabelMsg.Location = new System.Drawing.Point (56, 16);
+		this.UxLabelMsg.Name = "UxLabelMsg";
+		this.UxLabelMsg.Size = new System.Drawing.Size (446, 76);
+		this.UxLabelMsg.TabIndex = 1;
 
 		//--- アイコンパネル ---//
 		
@@ -87,22 +87,22 @@ public sealed class MessageDialog : BaseForm
 		
 		//--- 区切り線 ---//
 		
-		this.divline2.Anchor = ( (System.Windows.Forms.AnchorStyles)( ( System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left ) 
+		this.UxDivider.Anchor = ( (System.Windows.Forms.AnchorStyles)( ( System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left ) 
 				| System.Windows.Forms.AnchorStyles.Right ) );
-		this.divline2.Location = new System.Drawing.Point (8, 103);
-		this.divline2.Name = "divline2";
-		this.divline2.Size = new System.Drawing.Size (498, 2);
-		this.divline2.TabIndex = 3;
-		this.divline2.TabStop = false;
+		this.UxDivider.Location = new System.Drawing.Point (8, 103);
+		this.UxDivider.Name = "UxDivider";
+		this.UxDivider.Size = new System.Drawing.Size (498, 2);
+		this.UxDivider.TabIndex = 3;
+		this.UxDivider.TabStop = false;
 		
 		//--- フォームの設定 ---//
 		
 		this.AutoScaleDimensions = new System.Drawing.SizeF (6F, 12F);
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 		this.ClientSize = new System.Drawing.Size (514, 148);
-		this.Controls.Add (this.divline2);
+		this.Controls.Add (this.UxDivider);
 		this.Controls.Add (this.UxPanel);
-		this.Controls.Add (this.OLabelMsg);
+		this.Controls.Add (this.UxLabelMsg);
 		this.Controls.Add (this.UxCancel);
 		this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 		this.Name = "WaitDlg";
@@ -149,7 +149,7 @@ public sealed class MessageDialog : BaseForm
 		
 		//--- ラベル表示 ---//
 		
-		OLabelMsg.Text = UcText;
+		UxLabelMsg.Text = UcText;
 		
 		//--- ボタンの設定を行う ---//
 		

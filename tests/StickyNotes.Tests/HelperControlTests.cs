@@ -24,7 +24,7 @@ public class HelperControlTests
 		dialog.SetMessage("message");
 		dialog.SetIcon(MessageBoxIcon.Warning);
 		Assert.Equal(DialogResult.OK, Show(dialog, () => Ui.Click(dialog, "UxCancel")));
-		Assert.Equal("message", Ui.Field<Label>(dialog, "OLabelMsg").Text);
+		Assert.Equal("message", Ui.Field<Label>(dialog, "UxLabelMsg").Text);
 		Assert.NotNull(Ui.Field<Panel>(dialog, "UxPanel").BackgroundImage);
 	}
 
